@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace Ralsatix {
+	public class Foldout_Style {
+		public GUIStyle header;
+		public GUIStyle text;
+
+		public float    button_height;
+
+		/// <summary>
+		/// Shared instances for the two foldout sizes.
+		/// </summary>
+		public static Foldout_Style normal;
+		public static Foldout_Style big;
+	}
+}
