@@ -38,7 +38,7 @@ namespace BelreNo {
 			
 			// Only checks that the type exists. Its version values are never read or compared
 			// here.
-			Type hypno_version = hypno_assembly.GetType("RalsaTix.Version");
+			Type hypno_version = hypno_assembly.GetType("Ralsatix.Version");
 			if (hypno_version == null) {
 				show_error();
 				return;

@@ -459,7 +459,7 @@ namespace Ralsatix
                 // Only one of the two stencil blocks is kept. Write-once front/back removes the
                 // normal block; every other mode removes the front/back block.
                 if ((int)UI.find_prop("_Stencil_Mode", prop_lut).floatValue ==
-                    (int)Enum_Stencil_Mode.Write_Once_Front_Back)
+                    (int)UI.Stencil_Mode.front_and_back)
                 {
                     remove_start_marker = "/*STENCIL NORMAL MARKER START*/";
                     remove_end_marker = "/*STENCIL NORMAL MARKER END*/";

@@ -1,5 +1,5 @@
 using UnityEditor;
-namespace RalsaTix
+namespace Ralsatix
 {
     /// <summary>
     /// Values are explicit, so renumbering changes what any stored integer means.
@@ -14,6 +14,7 @@ namespace RalsaTix
     public enum Shader_Variant
     {
         normal = 0,
+        hypno = normal,
         focus = 1,
         screenspace = 2
     }

@@ -12,5 +12,6 @@ namespace Ralsatix {
 		/// </summary>
 		public static Foldout_Style normal;
 		public static Foldout_Style big;
+		public static Foldout_Style toolbar;
 	}
 }

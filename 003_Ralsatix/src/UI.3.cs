@@ -1,11 +1,10 @@
 using UnityEditor;
 using UnityEngine;
 using UnityEngine.Rendering;
-using static RalsaTix.Editor_Context;
-using static RalsaTix.Editor_Context.Texture_Slot;
+using static Ralsatix.Editor_Context;
 using System;
 
-namespace RalsaTix {
+namespace Ralsatix {
     public static partial class UI {
         /// <summary>
         /// The values start at 1 so that casting a member to int gives the eye count directly, for
@@ -81,11 +80,11 @@ namespace RalsaTix {
         }
 
         public enum Metric_Shape {
-            circular, rounded_square, square
+            none = -1, circular, rounded_square, square
         }
 
         public enum SDF_Shape {
-            circular, segment, polygon, heart, spiral, rounded_square, square
+            none = -1, circular, segment, polygon, heart, spiral, rounded_square, square
         }
         
         /// <summary>
@@ -123,197 +122,13 @@ namespace RalsaTix {
 
             // A new context is built on each GUI pass, so nothing stored in it outlives a single
             // draw.
-            var ctx = new Editor_Context { properties = properties, editor = base_editor };
+            var ctx = build_context(base_editor, properties, Shader_Variant.normal);
 
             EditorGUILayout.BeginVertical();
             EditorGUILayout.BeginHorizontal();
-            foldout("Shader ID", Foldout_Style.toolbar, Docs.none, ctx, () => {
-                var fallback_shader_prop = ctx.find_prop("_Fallback_Shader", custom: false);
-                var fallback_render_type_prop = ctx.find_prop("_Fallback_RenderType", custom: false);
-                var fallback_cull_type_prop = ctx.find_prop("_Fallback_CullType", custom: false);
-                // The changes from up to three popups are ORed together. The tag is then rebuilt
-                // once if any of them was edited.
-                bool changed = false;
-                EditorGUI.BeginChangeCheck();
-                var shader_type = (UI.Fallback_Shader)popup_property(
-                    "Shader", fallback_shader_prop, FALLBACK_SHADER_VALUES, FALLBACK_SHADER_NAMES, Data_Kind.none, ctx, Docs.none
-                );
-                changed |= EditorGUI.EndChangeCheck();
-                // A hidden fallback ignores render mode and culling, so those popups are not
-                // drawn. Their stored values stay as they were.
-                if (shader_type != Fallback_Shader.Hidden) {
-                    EditorGUI.BeginChangeCheck();
-                    popup_property(
-                        "Render Mode", fallback_render_type_prop, FALLBACK_RENDER_TYPE_VALUES, FALLBACK_RENDER_TYPE_NAMES, Data_Kind.none, ctx, Docs.none
-                    );
-                    changed |= EditorGUI.EndChangeCheck();
-                    EditorGUI.BeginChangeCheck();
-                    popup_property(
-                        "Culling Mode", fallback_cull_type_prop, FALLBACK_CULL_TYPE_VALUES, FALLBACK_CULL_TYPE_NAMES, Data_Kind.none, ctx, Docs.none
-                    );
-                    changed |= EditorGUI.EndChangeCheck();
-                }
-                if (changed) {
-                    // The property stores the popup's enum value as a float. The cast truncates it
-                    // to an index.
-                    int shader_value = (int) fallback_shader_prop.floatValue;
-                    // When the shader is Hidden, the tag is just "Hidden". Otherwise it joins
-                    // three strings looked up by shader, render type and cull index. The three
-                    // properties must hold in-range indices, or the lookup throws.
-                    var tag = shader_value == 8 ? "Hidden" : FALLBACK_SHADER_TAG_STRINGS[shader_value] + 
-                        FALLBACK_RENDER_TYPE_TAG_STRINGS[(int) fallback_render_type_prop.floatValue] +
-                        FALLBACK_CULL_TYPE_TAG_STRINGS[(int) fallback_cull_type_prop.floatValue];
-                    // The tag is written to every selected material, so multi-editing keeps the
-                    // whole selection in agreement.
-                    foreach (var material in material_targets(ctx)) {
-                        material.SetOverrideTag("VRCFallback", tag);
-                    }
-                }
-                // The fallback textures and sliders only matter when a fallback is actually drawn,
-                // so they are hidden for the Hidden fallback.
-                if (shader_type != Fallback_Shader.Hidden) {
-                    EditorGUILayout.Space();
-                    texture_property("Fallback Main Color", ctx.find_prop("_MainTex", custom: false), ctx);
-                    texture_property("Fallback Emission", ctx.find_prop("_EmissionMap", custom: false), ctx);
-                    texture_property("Fallback Normal", ctx.find_prop("_BumpMap", custom: false), ctx);
-                    EditorGUILayout.Space();
-                    range_property("Fallback Glossiness", ctx.find_prop("_Glossiness", custom: false), ctx);
-                    range_property("Fallback Metallic", ctx.find_prop("_Metallic", custom: false), ctx);
-                }
-
-                EditorGUILayout.Space();
-            });
-            foldout("Advanced", Foldout_Style.toolbar, Docs.none, ctx, () => {
-                toggle_property(
-                    "Perceptual Color Shifting", ctx.find_prop("_Advanced_PerceptualColorShift_Enabled", custom: false), ctx, Docs.PERCEPTUAL_COLOR_SHIFTING
-                );
-                EditorGUILayout.Space();
-                foldout("Culling", Foldout_Style.normal, Docs.none, ctx, () => {
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Cull_Mode", custom: false), "Cull Mode");
-                    EditorGUILayout.Space();
-                }, null, null, null, null, null, "_Cull", "cull");
-                foldout("Blending", Foldout_Style.normal, Docs.none, ctx, () => {
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Blend_Source", custom: false), "Source Blend");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Blend_Destination", custom: false), "Destination Blend");
-                    EditorGUILayout.Space();
-                }, null, null, null, null, null, "_Blend", "blend");
-                foldout("Depth Testing", Foldout_Style.normal, Docs.none, ctx, () => {
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Z_Test", custom: false), "Depth Test Mode");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Z_Write", custom: false), "Write Depth?");
-                    EditorGUILayout.Space();
-                }, null, null, null, null, null, "_Blend", "blend");
-                foldout("Stencil", Foldout_Style.normal, Docs.none, ctx, () => {
-                    var prop = ctx.find_prop("_Stencil_Mode", custom: false);
-                    // The stencil mode chosen here decides which set of comparison and op
-                    // properties is drawn below.
-                    var mode = (Stencil_Mode) popup_property(
-                        "Mode", prop, STENCIL_MODE_VALUES, STENCIL_MODE_NAMES, Data_Kind.none, ctx, Docs.STENCIL_MODE
-                    );
-                    // The stencil reference and masks are integer values, but the material stores
-                    // floats.
-                    void int_slider_property(MaterialProperty prop, string name) {
-                        EditorGUI.BeginChangeCheck();
-                        ctx.editor.ShaderProperty(prop, name);
-                        if (EditorGUI.EndChangeCheck()) {
-                            // The value is truncated after each edit, so it always holds a whole
-                            // number. For example, 3.7 becomes 3.
-                            prop.floatValue = (int) prop.floatValue;
-                        }
-                    }
-                    int_slider_property(ctx.find_prop("_Stencil_Ref", custom: false), "Reference Value");
-                    int_slider_property(ctx.find_prop("_Stencil_ReadMask", custom: false), "Read Mask");
-                    int_slider_property(ctx.find_prop("_Stencil_WriteMask", custom: false), "Write Mask");
-                    EditorGUILayout.Space();
-                    // Simple mode uses a single op set for both faces. Front-and-back shows
-                    // separate sets but warns that they need a locked material.
-                    if (mode == Stencil_Mode.simple) {
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Comparison", custom: false), "Comparison Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Pass", custom: false), "Stencil Pass Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Fail", custom: false), "Stencil Fail Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_ZFail", custom: false), "Z Fail Op");
-                    } else if (mode == Stencil_Mode.front_and_back) {
-                        begin_group();
-                        GUILayout.BeginHorizontal();
-                        GUILayout.FlexibleSpace();
-                        EditorGUILayout.LabelField("Warning", bold_warning_label_big);
-                        GUILayout.FlexibleSpace();
-                        GUILayout.EndHorizontal();
-                        EditorGUILayout.LabelField("Front and Back will only take effect when locked.", bold_warn_label);
-                        EditorGUILayout.Space();
-                        EditorGUILayout.LabelField("Due to some technical limitations with how Unity does stencils, the front and back stencil mode will only take effect when the material is locked..", wrap_label);
-                        EditorGUILayout.LabelField("So please lock the material if you want the front and back stencil mode to work!", wrap_label);
-                        end_group();
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Comparison", custom: false), "Backface Comparison Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Pass", custom: false), "Backface Stencil Pass Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Fail", custom: false), "Backface Stencil Fail Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_ZFail", custom: false), "Backface Z Fail Op");
-                        EditorGUILayout.Space();
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Comparison", custom: false), "Frontface Comparison Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Pass", custom: false), "Frontface Stencil Pass Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Fail", custom: false), "Frontface Stencil Fail Op");
-                        ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_ZFail", custom: false), "Frontface Z Fail Op");
-                    }
-                }, null, null, null, null, null, "_Stencil", "stencil");
-                EditorGUILayout.Space();
-                
-                // This edits the material's RenderType override tag directly as a string.
-                string_property("RenderType Tag", "RenderType", ctx);
-                // On the normal variant the VRCFallback tag is shown read-only. It is written only
-                // by the Shader ID popups above.
-                if (ctx.variant == Shader_Variant.normal) {
-                    GUI.enabled = false;
-                    string_property("VRCFallback Tag", "VRCFallback", ctx);
-                    GUI.enabled = true;
-                }
-                EditorGUILayout.Space();
-                // A change check wraps only this toggle, so the pipeline state is re-evaluated
-                // only when this toggle changes.
-                EditorGUI.BeginChangeCheck();
-                toggle_property(
-                    "Touch Reactivity Compatibility", ctx.find_prop("_TouchReactivity_Compatibility_Enabled", custom: false), ctx, Docs.TOUCH_REACTIVITY_COMPATIBILITY
-                );
-                if (EditorGUI.EndChangeCheck()) {
-                    // This toggle affects the derived pipeline state, so that state is recomputed
-                    // right away instead of on the next edit.
-                    reevaluate_pipeline_state(ctx);
-                }
-                EditorGUILayout.Space();
-                toggle_property(
-                    "Disable Interpolator Optimization", ctx.find_prop("_DisableInterpolatorOptimization", custom: false), ctx, Docs.DISABLE_INTERPOLATOR_OPTIMIZATION
-                );
-                EditorGUILayout.Space();
-                foldout("Shader Internals Debug", Foldout_Style.normal, Docs.none, ctx, () => {
-                    begin_group();
-                    // This runs the same interpolator analysis on every repaint while the foldout
-                    // is open. The screenspace and focus variants are passed in as flags because
-                    // they change which interpolators are needed.
-                    var results = Baker.figure_out_used_interpolators(
-                        ctx.prop_lut, ctx.props, out bool uses_lighting_interpolators,
-                        ctx.variant == Shader_Variant.screenspace, ctx.variant == Shader_Variant.focus
-                    );
-                    // The UV indices 0 to 7 line up with UV_Source uv0 to uv7.
-                    cy("Uses UV0", results.uses_uv[0]);
-                    cy("Uses UV1", results.uses_uv[1]);
-                    cy("Uses UV2", results.uses_uv[2]);
-                    cy("Uses UV3", results.uses_uv[3]);
-                    cy("Uses UV4", results.uses_uv[4]);
-                    cy("Uses UV5", results.uses_uv[5]);
-                    cy("Uses UV6", results.uses_uv[6]);
-                    cy("Uses UV7", results.uses_uv[7]);
-                    cy("Uses world pos", results.uses_world_pos);
-                    cy("Uses world normal", results.uses_world_normal);
-                    cy("Uses lighting interpolators", results.uses_lighting_interpolators);
-                    end_group();
-                }, null, null, null, null, null, null, null);
-                EditorGUILayout.Space();
-            });
-            foldout("Custom Properties", Foldout_Style.toolbar, Docs.none, ctx, () => {
-                // Properties that are not part of the built-in set are drawn with Unity's default
-                // drawer and their own display names.
-                foreach (var custom_prop in ctx.custom_properties) {
-                    base_editor.ShaderProperty(custom_prop, custom_prop.displayName);
-                }
-            });
+            foldout("Shader ID", Foldout_Style.toolbar, Docs.none, ctx, ui_other_shader);
+            foldout("Advanced", Foldout_Style.toolbar, Docs.none, ctx, ui_hypno_rendering);
+            foldout("Custom Properties", Foldout_Style.toolbar, Docs.none, ctx, ui_custom_properties);
             // This closes the horizontal block opened before the Shader ID foldout, so the three
             // top foldouts sit inside it.
             EditorGUILayout.EndHorizontal();
@@ -321,76 +136,271 @@ namespace RalsaTix {
             // The default lighting UI is set up only when the suite editor reports that it drew
             // nothing.
             if (!load_suite_editor_gui(ctx)) {
-                // Every property name is built from prefix, so one prefix selects a whole set of
-                // lighting properties.
-                void surface_props(string prefix) {
-                    begin_group();
-                    EditorGUILayout.LabelField("Surface Properties", bold_label);
-                    range_property("Metallic", ctx.find_prop(prefix + "_Metallic", custom: false), ctx, Docs.METALLIC);
-                    range_property("Roughness", ctx.find_prop(prefix + "_Roughness", custom: false), ctx, Docs.ROUGHNESS);
-                    EditorGUILayout.Space();
-                    range_property("Reflectance", ctx.find_prop(prefix + "_Reflectance", custom: false), ctx, Docs.REFLECTANCE);
-                    EditorGUILayout.Space();
-                    toggle_property("GSAA", ctx.find_prop(prefix + "_GSAA_Enabled", custom: false), ctx, Docs.GSAA);
-                    EditorGUILayout.Space();
-                    float_property("Emissive", ctx.find_prop(prefix + "_Emissive_Amount", custom: false), ctx, Docs.EMISSIVE);
-                    end_group();
-                    begin_group();
-                    EditorGUILayout.LabelField("Lighting Contribution", bold_label);
-                    float_property("Diffuse Amount", ctx.find_prop(prefix + "_Diffuse_Amount", custom: false), ctx, Docs.DIFFUSE_AMOUNT);
-                    float_property("Specular Amount", ctx.find_prop(prefix + "_Specular_Amount", custom: false), ctx, Docs.SPECULAR_AMOUNT);
-                    float_property("Indirect Diffuse Amount", ctx.find_prop(prefix + "_Indirect_Diffuse_Amount", custom: false), ctx, Docs.INDIRECT_DIFFUSE_AMOUNT);
-                    float_property("Indirect Specular Amount", ctx.find_prop(prefix + "_Indirect_Specular_Amount", custom: false), ctx, Docs.INDIRECT_SPECULAR_AMOUNT);
-                    end_group();
-                    foldout("Maps", Foldout_Style.normal, Docs.LIGHTING_MAPS, ctx, () => {
-                        var normal_tex = ctx.find_prop(prefix + "_Map_Normal_1_Texture", custom: false);
-                        texture_property("Normal Map", normal_tex, ctx, Docs.NORMAL_MAP, () => {
-                            // The UV source and sampler properties are looked up by the texture
-                            // property's own name, so they must be named after it.
-                            uv_source_selection(ctx.find_prop(normal_tex.name + "_UVSource", custom: false), ctx);
-                            texture_sampler_props(normal_tex.name, ctx);
-                            range_property("Intensity", ctx.find_prop(prefix + "_Map_Normal_1_Intensity", custom: false), ctx, Docs.NORMAL_INTENSITY);
-                        });
-
-                        {
-                            var tex_prop = ctx.find_prop(prefix + "_Map_Metallic_1_Texture", custom: false);
-                            texture_property("Metallic Map", tex_prop, ctx, Docs.METALLIC_MAP, () => {
-                                uv_source_selection(ctx.find_prop(tex_prop.name + "_UVSource", custom: false), ctx);
-                                texture_sampler_props(tex_prop.name, ctx);
-                            });
-                        }
-
-                        {
-                            var tex_prop = ctx.find_prop(prefix + "_Map_Roughness_1_Texture", custom: false);
-                            texture_property("Roughness Map", tex_prop, ctx, Docs.ROUGHNESS_MAP, () => {
-                                uv_source_selection(ctx.find_prop(tex_prop.name + "_UVSource", custom: false), ctx);
-                                texture_sampler_props(tex_prop.name, ctx);
-                            });
-                        }
-
-                        EditorGUILayout.Space();
-                    }, null, null, null, null, null, prefix + "_Map", "lighting maps");
-                    foldout("Clearcoat", Foldout_Style.normal, Docs.CLEARCOAT, ctx, () => {
-                        range_property("Roughness", ctx.find_prop(prefix + "_ClearCoat_Roughness", custom: false), ctx, Docs.CLEARCOAT_ROUGHNESS);
-                        range_property("Amount", ctx.find_prop(prefix + "_ClearCoat_Amount", custom: false), ctx, Docs.CLEARCOAT_AMOUNT);
-                        EditorGUILayout.Space();
-                    }, null, null, null, null, ctx.find_prop(prefix + "_ClearCoat_Enabled", custom: false), prefix + "_ClearCoat", "lighting clearcoat");
-                    foldout("Override Specular Roughness", Foldout_Style.normal, Docs.OVERRIDE_SPECULAR_ROUGHNESS, ctx, () => {
-                        range_property("Specular Roughness", ctx.find_prop(prefix + "_Specular_OverrideRoughness_Value", custom: false), ctx, Docs.OVERRIDE_SPECULAR_ROUGHNESS_VALUE);
-                        EditorGUILayout.Space();
-                    }, null, null, null, null, ctx.find_prop(prefix + "_Specular_OverrideRoughness_Enabled", custom: false), prefix + "_Specular_OverrideRoughness", "lighting specular override roughness");
-                    foldout("Override Directional Light", Foldout_Style.normal, Docs.OVERRIDE_DIR_LIGHT, ctx, () => {
-                        toggle_property("Use as Fallback", ctx.find_prop(prefix + "_OverrideDirectionalLight_UseAsFallback", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_FALLBACK);
-                        color_property("Color", ctx.find_prop(prefix + "_OverrideDirectionalLight_Color", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_COLOR);
-                        vector3_property("Direction", ctx.find_prop(prefix + "_OverrideDirectionalLight_Direction", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_DIR);
-                    }, null, null, null, null, ctx.find_prop(prefix + "_OverrideDirectionalLight_Enabled", custom: false), prefix + "_OverrideDirectionalLight", "override directional light");
-                    EditorGUILayout.Space();
-                    EditorGUILayout.Space();
-                }
+                ui_lighting(ctx);
             }
 
             // This closes the vertical block opened at the top and must be the last layout call.
             EditorGUILayout.EndVertical();
+        }
+
+        public static void ui_other_shader(Editor_Context ctx) {
+            var fallback_shader_prop = ctx.find_prop("_Fallback_Shader", custom: false);
+            var fallback_render_type_prop = ctx.find_prop("_Fallback_RenderType", custom: false);
+            var fallback_cull_type_prop = ctx.find_prop("_Fallback_CullType", custom: false);
+            // The changes from up to three popups are ORed together. The tag is then rebuilt
+            // once if any of them was edited.
+            bool changed = false;
+            EditorGUI.BeginChangeCheck();
+            var shader_type = (UI.Fallback_Shader)popup_property(
+                "Shader", fallback_shader_prop, FALLBACK_SHADER_VALUES, FALLBACK_SHADER_NAMES, Data_Kind.none, ctx, Docs.none
+            );
+            changed |= EditorGUI.EndChangeCheck();
+            // A hidden fallback ignores render mode and culling, so those popups are not
+            // drawn. Their stored values stay as they were.
+            if (shader_type != Fallback_Shader.Hidden) {
+                EditorGUI.BeginChangeCheck();
+                popup_property(
+                    "Render Mode", fallback_render_type_prop, FALLBACK_RENDER_TYPE_VALUES, FALLBACK_RENDER_TYPE_NAMES, Data_Kind.none, ctx, Docs.none
+                );
+                changed |= EditorGUI.EndChangeCheck();
+                EditorGUI.BeginChangeCheck();
+                popup_property(
+                    "Culling Mode", fallback_cull_type_prop, FALLBACK_CULL_TYPE_VALUES, FALLBACK_CULL_TYPE_NAMES, Data_Kind.none, ctx, Docs.none
+                );
+                changed |= EditorGUI.EndChangeCheck();
+            }
+            if (changed) {
+                // The property stores the popup's enum value as a float. The cast truncates it
+                // to an index.
+                int shader_value = (int) fallback_shader_prop.floatValue;
+                // When the shader is Hidden, the tag is just "Hidden". Otherwise it joins
+                // three strings looked up by shader, render type and cull index. The three
+                // properties must hold in-range indices, or the lookup throws.
+                var tag = shader_value == 8 ? "Hidden" : FALLBACK_SHADER_TAG_STRINGS[shader_value] + 
+                    FALLBACK_RENDER_TYPE_TAG_STRINGS[(int) fallback_render_type_prop.floatValue] +
+                    FALLBACK_CULL_TYPE_TAG_STRINGS[(int) fallback_cull_type_prop.floatValue];
+                // The tag is written to every selected material, so multi-editing keeps the
+                // whole selection in agreement.
+                foreach (var material in material_targets(ctx)) {
+                    material.SetOverrideTag("VRCFallback", tag);
+                }
+            }
+            // The fallback textures and sliders only matter when a fallback is actually drawn,
+            // so they are hidden for the Hidden fallback.
+            if (shader_type != Fallback_Shader.Hidden) {
+                EditorGUILayout.Space();
+                texture_property("Fallback Main Color", ctx.find_prop("_MainTex", custom: false), ctx);
+                texture_property("Fallback Emission", ctx.find_prop("_EmissionMap", custom: false), ctx);
+                texture_property("Fallback Normal", ctx.find_prop("_BumpMap", custom: false), ctx);
+                EditorGUILayout.Space();
+                range_property("Fallback Glossiness", ctx.find_prop("_Glossiness", custom: false), ctx);
+                range_property("Fallback Metallic", ctx.find_prop("_Metallic", custom: false), ctx);
+            }
+
+            EditorGUILayout.Space();
+        }
+
+        public static void ui_hypno_rendering(Editor_Context ctx) {
+            toggle_property(
+                "Perceptual Color Shifting", ctx.find_prop("_Advanced_PerceptualColorShift_Enabled", custom: false), ctx, Docs.PERCEPTUAL_COLOR_SHIFTING
+            );
+            EditorGUILayout.Space();
+            foldout("Culling", Foldout_Style.normal, Docs.none, ctx, delegate {
+                ctx.editor.ShaderProperty(ctx.find_prop("_Cull_Mode", custom: false), "Cull Mode");
+                EditorGUILayout.Space();
+            }, null, null, null, null, null, "_Cull", "cull");
+            foldout("Blending", Foldout_Style.normal, Docs.none, ctx, delegate {
+                ctx.editor.ShaderProperty(ctx.find_prop("_Blend_Source", custom: false), "Source Blend");
+                ctx.editor.ShaderProperty(ctx.find_prop("_Blend_Destination", custom: false), "Destination Blend");
+                EditorGUILayout.Space();
+            }, null, null, null, null, null, "_Blend", "blend");
+            foldout("Depth Testing", Foldout_Style.normal, Docs.none, ctx, delegate {
+                ctx.editor.ShaderProperty(ctx.find_prop("_Z_Test", custom: false), "Depth Test Mode");
+                ctx.editor.ShaderProperty(ctx.find_prop("_Z_Write", custom: false), "Write Depth?");
+                EditorGUILayout.Space();
+            }, null, null, null, null, null, "_Z", "depth");
+            foldout("Stencil", Foldout_Style.normal, Docs.none, ctx, delegate {
+                var prop = ctx.find_prop("_Stencil_Mode", custom: false);
+                // The stencil mode chosen here decides which set of comparison and op
+                // properties is drawn below.
+                var mode = (Stencil_Mode) popup_property(
+                    "Mode", prop, STENCIL_MODE_VALUES, STENCIL_MODE_NAMES, Data_Kind.none, ctx, Docs.STENCIL_MODE
+                );
+                // The stencil reference and masks are integer values, but the material stores
+                // floats.
+                void int_slider_property(MaterialProperty prop, string name) {
+                    EditorGUI.BeginChangeCheck();
+                    ctx.editor.ShaderProperty(prop, name);
+                    if (EditorGUI.EndChangeCheck()) {
+                        // The value is truncated after each edit, so it always holds a whole
+                        // number. For example, 3.7 becomes 3.
+                        prop.floatValue = (int) prop.floatValue;
+                    }
+                }
+                int_slider_property(ctx.find_prop("_Stencil_Ref", custom: false), "Reference Value");
+                int_slider_property(ctx.find_prop("_Stencil_ReadMask", custom: false), "Read Mask");
+                int_slider_property(ctx.find_prop("_Stencil_WriteMask", custom: false), "Write Mask");
+                EditorGUILayout.Space();
+                // Simple mode uses a single op set for both faces. Front-and-back shows
+                // separate sets but warns that they need a locked material.
+                if (mode == Stencil_Mode.simple) {
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Comparison", custom: false), "Comparison Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Pass", custom: false), "Stencil Pass Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Fail", custom: false), "Stencil Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_ZFail", custom: false), "Z Fail Op");
+                } else if (mode == Stencil_Mode.front_and_back) {
+                    begin_group();
+                    GUILayout.BeginHorizontal();
+                    GUILayout.FlexibleSpace();
+                    EditorGUILayout.LabelField("Warning", bold_warning_label_big);
+                    GUILayout.FlexibleSpace();
+                    GUILayout.EndHorizontal();
+                    EditorGUILayout.LabelField("Front and Back will only take effect when locked.", bold_warn_label);
+                    EditorGUILayout.Space();
+                    EditorGUILayout.LabelField("Due to some technical limitations with how Unity does stencils, the front and back stencil mode will only take effect when the material is locked..", wrap_label);
+                    EditorGUILayout.LabelField("So please lock the material if you want the front and back stencil mode to work!", wrap_label);
+                    end_group();
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Comparison", custom: false), "Backface Comparison Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Pass", custom: false), "Backface Stencil Pass Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Fail", custom: false), "Backface Stencil Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_ZFail", custom: false), "Backface Z Fail Op");
+                    EditorGUILayout.Space();
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Comparison", custom: false), "Frontface Comparison Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Pass", custom: false), "Frontface Stencil Pass Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Fail", custom: false), "Frontface Stencil Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_ZFail", custom: false), "Frontface Z Fail Op");
+                }
+            }, null, null, null, null, null, "_Stencil", "stencil");
+            EditorGUILayout.Space();
+            
+            // This edits the material's RenderType override tag directly as a string.
+            string_property("RenderType Tag", "RenderType", ctx);
+            // On the normal variant the VRCFallback tag is shown read-only. It is written only
+            // by the Shader ID popups above.
+            if (ctx.variant == Shader_Variant.normal) {
+                GUI.enabled = false;
+                string_property("VRCFallback Tag", "VRCFallback", ctx);
+                GUI.enabled = true;
+            }
+            EditorGUILayout.Space();
+            // A change check wraps only this toggle, so the pipeline state is re-evaluated
+            // only when this toggle changes.
+            EditorGUI.BeginChangeCheck();
+            toggle_property(
+                "Touch Reactivity Compatibility", ctx.find_prop("_TouchReactivity_Compatibility_Enabled", custom: false), ctx, Docs.TOUCH_REACTIVITY_COMPATIBILITY
+            );
+            if (EditorGUI.EndChangeCheck()) {
+                // This toggle affects the derived pipeline state, so that state is recomputed
+                // right away instead of on the next edit.
+                reevaluate_pipeline_state(ctx);
+            }
+            EditorGUILayout.Space();
+            toggle_property(
+                "Disable Interpolator Optimization", ctx.find_prop("_DisableInterpolatorOptimization", custom: false), ctx, Docs.DISABLE_INTERPOLATOR_OPTIMIZATION
+            );
+            EditorGUILayout.Space();
+            foldout("Shader Internals Debug", Foldout_Style.normal, Docs.none, ctx, delegate {
+                begin_group();
+                // This runs the same interpolator analysis on every repaint while the foldout
+                // is open. The screenspace and focus variants are passed in as flags because
+                // they change which interpolators are needed.
+                var results = Baker.figure_out_used_interpolators(
+                    ctx.prop_lut, ctx.props, out bool uses_lighting_interpolators,
+                    ctx.variant == Shader_Variant.screenspace, ctx.variant == Shader_Variant.focus
+                );
+                // The UV indices 0 to 7 line up with UV_Source uv0 to uv7.
+                cy("Uses UV0", results.uses_uv[0]);
+                cy("Uses UV1", results.uses_uv[1]);
+                cy("Uses UV2", results.uses_uv[2]);
+                cy("Uses UV3", results.uses_uv[3]);
+                cy("Uses UV4", results.uses_uv[4]);
+                cy("Uses UV5", results.uses_uv[5]);
+                cy("Uses UV6", results.uses_uv[6]);
+                cy("Uses UV7", results.uses_uv[7]);
+                cy("Uses world pos", results.uses_world_pos);
+                cy("Uses world normal", results.uses_world_normal);
+                cy("Uses lighting interpolators", results.uses_lighting_interpolators);
+                end_group();
+            }, null, null, null, null, null, null, null);
+            EditorGUILayout.Space();
+        }
+
+        public static void ui_custom_properties(Editor_Context ctx) {
+            // Properties that are not part of the built-in set are drawn with Unity's default
+            // drawer and their own display names.
+            foreach (var custom_prop in ctx.custom_properties) {
+                ctx.editor.ShaderProperty(custom_prop, custom_prop.displayName);
+            }
+        }
+
+        public static void ui_lighting(Editor_Context ctx) {
+            // Every property name is built from prefix, so one prefix selects a whole set of
+            // lighting properties.
+            void surface_props(string prefix) {
+                begin_group();
+                EditorGUILayout.LabelField("Surface Properties", bold_label);
+                range_property("Metallic", ctx.find_prop(prefix + "_Metallic", custom: false), ctx, Docs.METALLIC);
+                range_property("Roughness", ctx.find_prop(prefix + "_Roughness", custom: false), ctx, Docs.ROUGHNESS);
+                EditorGUILayout.Space();
+                range_property("Reflectance", ctx.find_prop(prefix + "_Reflectance", custom: false), ctx, Docs.REFLECTANCE);
+                EditorGUILayout.Space();
+                toggle_property("GSAA", ctx.find_prop(prefix + "_GSAA_Enabled", custom: false), ctx, Docs.GSAA);
+                EditorGUILayout.Space();
+                float_property("Emissive", ctx.find_prop(prefix + "_Emissive_Amount", custom: false), ctx, Docs.EMISSIVE);
+                end_group();
+                begin_group();
+                EditorGUILayout.LabelField("Lighting Contribution", bold_label);
+                float_property("Diffuse Amount", ctx.find_prop(prefix + "_Diffuse_Amount", custom: false), ctx, Docs.DIFFUSE_AMOUNT);
+                float_property("Specular Amount", ctx.find_prop(prefix + "_Specular_Amount", custom: false), ctx, Docs.SPECULAR_AMOUNT);
+                float_property("Indirect Diffuse Amount", ctx.find_prop(prefix + "_Indirect_Diffuse_Amount", custom: false), ctx, Docs.INDIRECT_DIFFUSE_AMOUNT);
+                float_property("Indirect Specular Amount", ctx.find_prop(prefix + "_Indirect_Specular_Amount", custom: false), ctx, Docs.INDIRECT_SPECULAR_AMOUNT);
+                end_group();
+                foldout("Maps", Foldout_Style.normal, Docs.LIGHTING_MAPS, ctx, delegate {
+                    var normal_tex = ctx.find_prop(prefix + "_Map_Normal_1_Texture", custom: false);
+                    texture_property("Normal Map", normal_tex, ctx, Docs.NORMAL_MAP, () => {
+                        // The UV source and sampler properties are looked up by the texture
+                        // property's own name, so they must be named after it.
+                        uv_source_selection(ctx.find_prop(normal_tex.name + "_UVSource", custom: false), ctx);
+                        texture_sampler_props(normal_tex.name, ctx);
+                        range_property("Intensity", ctx.find_prop(prefix + "_Map_Normal_1_Intensity", custom: false), ctx, Docs.NORMAL_INTENSITY);
+                    });
+
+                    {
+                        var tex_prop = ctx.find_prop(prefix + "_Map_Metallic_1_Texture", custom: false);
+                        texture_property("Metallic Map", tex_prop, ctx, Docs.METALLIC_MAP, () => {
+                            uv_source_selection(ctx.find_prop(tex_prop.name + "_UVSource", custom: false), ctx);
+                            texture_sampler_props(tex_prop.name, ctx);
+                        });
+                    }
+
+                    {
+                        var tex_prop = ctx.find_prop(prefix + "_Map_Roughness_1_Texture", custom: false);
+                        texture_property("Roughness Map", tex_prop, ctx, Docs.ROUGHNESS_MAP, () => {
+                            uv_source_selection(ctx.find_prop(tex_prop.name + "_UVSource", custom: false), ctx);
+                            texture_sampler_props(tex_prop.name, ctx);
+                        });
+                    }
+
+                    EditorGUILayout.Space();
+                }, null, null, null, null, null, prefix + "_Map", "lighting maps");
+                foldout("Clearcoat", Foldout_Style.normal, Docs.CLEARCOAT, ctx, delegate {
+                    range_property("Roughness", ctx.find_prop(prefix + "_ClearCoat_Roughness", custom: false), ctx, Docs.CLEARCOAT_ROUGHNESS);
+                    range_property("Amount", ctx.find_prop(prefix + "_ClearCoat_Amount", custom: false), ctx, Docs.CLEARCOAT_AMOUNT);
+                    EditorGUILayout.Space();
+                }, null, null, null, null, ctx.find_prop(prefix + "_ClearCoat_Enabled", custom: false), prefix + "_ClearCoat", "lighting clearcoat");
+                foldout("Override Specular Roughness", Foldout_Style.normal, Docs.OVERRIDE_SPECULAR_ROUGHNESS, ctx, delegate {
+                    range_property("Specular Roughness", ctx.find_prop(prefix + "_Specular_OverrideRoughness_Value", custom: false), ctx, Docs.OVERRIDE_SPECULAR_ROUGHNESS_VALUE);
+                    EditorGUILayout.Space();
+                }, null, null, null, null, ctx.find_prop(prefix + "_Specular_OverrideRoughness_Enabled", custom: false), prefix + "_Specular_OverrideRoughness", "lighting specular override roughness");
+                foldout("Override Directional Light", Foldout_Style.normal, Docs.OVERRIDE_DIR_LIGHT, ctx, delegate {
+                    toggle_property("Use as Fallback", ctx.find_prop(prefix + "_OverrideDirectionalLight_UseAsFallback", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_FALLBACK);
+                    color_property("Color", ctx.find_prop(prefix + "_OverrideDirectionalLight_Color", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_COLOR);
+                    vector3_property("Direction", ctx.find_prop(prefix + "_OverrideDirectionalLight_Direction", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_DIR);
+                }, null, null, null, null, ctx.find_prop(prefix + "_OverrideDirectionalLight_Enabled", custom: false), prefix + "_OverrideDirectionalLight", "override directional light");
+                EditorGUILayout.Space();
+                EditorGUILayout.Space();
+            }
+            surface_props("_Lighting");
         }
         
         

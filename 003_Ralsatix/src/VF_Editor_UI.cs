@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEditor;
-using Orb = ObdaRel_Hypno_Orb_2.UI;
+using Orb = Ralsatix.UI;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -15,7 +15,7 @@ public class Editor_Context {
 
 
 namespace Ralsatix {
-    public static class UI {
+    public static partial class UI {
         const int RENAME = 0;
         const int ADD_KEYWORD = 1;
         const int REMOVE_KEYWORD = 2;
@@ -751,7 +751,7 @@ namespace Ralsatix {
         //
         //  Editor Context cache
         //
-        public static Editor_Context[] context_lru_cache = new Editor_Context[10];
+        public static global::Editor_Context[] context_lru_cache = new global::Editor_Context[10];
 
 		/// <summary>
 		/// Stores the material's keywords under its asset path, in one of the ten slots of
@@ -766,7 +766,7 @@ namespace Ralsatix {
             // If we don't find a context in the cache, allocate one and overwrite the old cached value
             var cached_context = context_lru_cache[hashed_path];
             if (cached_context == null) {
-                cached_context = new Editor_Context();
+                cached_context = new global::Editor_Context();
                 context_lru_cache[hashed_path] = cached_context;
             }
             // The slot is direct-mapped, not least-recently-used. A second path that hashes to the

@@ -459,7 +459,7 @@ namespace Ralsatix {
                 if (ctx.custom_properties != null) {
                     EditorGUILayout.Space();
 
-                    foldout("Custom Properties", Foldout_Style.big, Docs.none, ctx, ctx.custom_properties.Invoke);
+                    foldout("Custom Properties", Foldout_Style.big, Docs.none, ctx, ui_custom_properties);
                 }
             }
 

@@ -60,7 +60,7 @@ namespace RenmeTec {
 
 			// Finding the assembly alone is not enough; this also needs the version type under
 			// this exact full name, and the lookup returns null when it is absent.
-			var main_version = main_assembly.GetType("RalsaTix.Version");
+			var main_version = main_assembly.GetType("Ralsatix.Version");
 			if (main_version == null) {
 				show_error();
 				return;
