@@ -15,17 +15,14 @@ namespace Ralsatix {
                 var shader = Shader.Find(shader_name);
                 for (int i = 0; shader != null && i < shader.GetPropertyCount(); i++) {
                     var name = shader.GetPropertyName(i);
-                    var type = (MaterialProperty.PropType)(int)shader.GetPropertyType(i);
                     if (DEFAULT_VALUES.ContainsKey(name)) {
                         continue;
                     }
-                    var value = new UI.Default_Value { type = type };
-                    if (type == MaterialProperty.PropType.Color || type == MaterialProperty.PropType.Vector) {
-                        value.vector = shader.GetPropertyDefaultVectorValue(i);
-                    } else if (type != MaterialProperty.PropType.Texture) {
-                        value.number = shader.GetPropertyDefaultFloatValue(i);
-                    }
-                    DEFAULT_VALUES[name] = value;
+                    var type = (MaterialProperty.PropType)(int)shader.GetPropertyType(i);
+                    var is_vector = type == MaterialProperty.PropType.Color || type == MaterialProperty.PropType.Vector;
+                    var is_number = !is_vector && type != MaterialProperty.PropType.Texture;
+                    DEFAULT_VALUES[name] = new UI.Default_Value(type, is_number ? shader.GetPropertyDefaultFloatValue(i) : 0,
+                                                                is_vector ? shader.GetPropertyDefaultVectorValue(i) : default);
                 }
             }
         }

@@ -17,9 +17,10 @@ namespace Ralsatix {
 
         /// <summary>
         /// The last context given out by get_context. It belongs to the editor and variant stored
-        /// in it, and is dropped by invalidate_context_cache.
+        /// in it and to the shader its materials had, and is dropped by invalidate_context_cache.
         /// </summary>
         static Editor_Context cached_context;
+        static Shader cached_context_shader;
 
         static MethodInfo suite_editor_gui_method;
         /// <summary>
@@ -28,12 +29,15 @@ namespace Ralsatix {
         internal static bool searched_suite_editor;
 
         /// <summary>
-        /// The context of this editor and variant, built again only when either differs from the
-        /// cached one or the cache was invalidated.
+        /// The context of this editor and variant, built again when either differs from the cached
+        /// one or the cache was invalidated. A changed shader (locked, unlocked or switched
+        /// elsewhere) has other properties, so it also builds again.
         /// </summary>
         public static Editor_Context get_context(MaterialEditor editor, MaterialProperty[] props, Shader_Variant variant) {
-            if (cached_context == null || cached_context.editor != editor || cached_context.variant != variant) {
+            var shader = editor.targets.Length > 0 ? (editor.targets[0] as Material)?.shader : null;
+            if (cached_context == null || cached_context.editor != editor || cached_context.variant != variant || cached_context_shader != shader) {
                 cached_context = build_context(editor, props, variant);
+                cached_context_shader = shader;
             }
             return cached_context;
         }

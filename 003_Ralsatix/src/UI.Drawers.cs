@@ -22,7 +22,10 @@ namespace Ralsatix {
             public Vector4 vector;
             public Texture texture;
 
-            public Default_Value() {
+            public Default_Value(MaterialProperty.PropType type, float number, Vector4 vector) {
+                this.type = type;
+                this.number = number;
+                this.vector = vector;
             }
 
             public Default_Value(MaterialProperty prop) {
@@ -85,7 +88,7 @@ namespace Ralsatix {
         /// returns the rest of the rect.
         /// </summary>
         public static Rect docs_button_rect(Rect rect, Docs docs) {
-            if (docs == null || docs == Docs.none) {
+            if (!has_docs(docs)) {
                 return rect;
             }
             var button_rect = cut_right(ref rect, 18);
@@ -95,54 +98,58 @@ namespace Ralsatix {
             return rect;
         }
 
+        static bool has_docs(Docs docs) {
+            return docs != null && docs != Docs.none;
+        }
+
         /// <summary>
-        /// Draws one field with the mixed-value state, enabled only when the caller's GUI is enabled
-        /// and the context may edit (a null context may); `write` gets the value only on a change.
+        /// Draws one field on rect (its docs button after it, at the right end) with the mixed-value
+        /// state, enabled only when the caller's GUI is enabled and the context may edit (a null
+        /// context may); `write` gets the value only on a change.
         /// </summary>
-        static void property_field<T>(Rect rect, bool mixed, Editor_Context ctx, Func<Rect, T> draw, Action<T> write) {
+        static void property_field<T>(Rect rect, Docs docs, bool mixed, Editor_Context ctx, Func<Rect, T> draw, Action<T> write) {
+            var field_rect = rect;
+            field_rect.width -= has_docs(docs) ? 20 : 0;
             var was_enabled = GUI.enabled;
             GUI.enabled = was_enabled && (ctx == null || ctx.can_edit);
             EditorGUI.showMixedValue = mixed;
             EditorGUI.BeginChangeCheck();
-            var value = draw(rect);
+            var value = draw(field_rect);
             if (EditorGUI.EndChangeCheck()) {
                 write(value);
             }
             EditorGUI.showMixedValue = false;
             GUI.enabled = was_enabled;
-        }
-
-        static Rect line(Docs docs) {
-            return docs_button_rect(get_line_rect(18), docs);
+            docs_button_rect(rect, docs);
         }
 
         public static void float_property(string label, MaterialProperty prop, Editor_Context ctx, Docs docs = null) {
-            property_field(line(docs), prop.hasMixedValue, ctx, r => EditorGUI.FloatField(r, label, prop.floatValue), v => prop.floatValue = v);
+            property_field(get_line_rect(18), docs, prop.hasMixedValue, ctx, r => EditorGUI.FloatField(r, label, prop.floatValue), v => prop.floatValue = v);
         }
 
         public static void range_property(string label, MaterialProperty prop, Editor_Context ctx, Docs docs = null) {
             var limits = prop.rangeLimits;
-            property_field(line(docs), prop.hasMixedValue, ctx, r => EditorGUI.Slider(r, label, prop.floatValue, limits.x, limits.y), v => prop.floatValue = v);
+            property_field(get_line_rect(18), docs, prop.hasMixedValue, ctx, r => EditorGUI.Slider(r, label, prop.floatValue, limits.x, limits.y), v => prop.floatValue = v);
         }
 
         public static void color_property(string label, MaterialProperty prop, Editor_Context ctx, Docs docs = null) {
             var hdr = (prop.flags & MaterialProperty.PropFlags.HDR) != 0;
-            property_field(line(docs), prop.hasMixedValue, ctx, r => EditorGUI.ColorField(r, new GUIContent(label), prop.colorValue, true, true, hdr), v => prop.colorValue = v);
+            property_field(get_line_rect(18), docs, prop.hasMixedValue, ctx, r => EditorGUI.ColorField(r, new GUIContent(label), prop.colorValue, true, true, hdr), v => prop.colorValue = v);
         }
 
         public static void toggle_property(string label, MaterialProperty prop, Editor_Context ctx, Docs docs = null) {
-            property_field(line(docs), prop.hasMixedValue, ctx, r => EditorGUI.Toggle(r, label, float_prop_to_bool(prop)), v => prop.floatValue = v ? 1 : 0);
+            property_field(get_line_rect(18), docs, prop.hasMixedValue, ctx, r => EditorGUI.Toggle(r, label, float_prop_to_bool(prop)), v => prop.floatValue = v ? 1 : 0);
         }
 
         public static void vector2_property(string label, MaterialProperty prop, Editor_Context ctx, Docs docs = null) {
-            property_field(line(docs), prop.hasMixedValue, ctx, r => EditorGUI.Vector2Field(r, label, prop.vectorValue), v => {
+            property_field(get_line_rect(18), docs, prop.hasMixedValue, ctx, r => EditorGUI.Vector2Field(r, label, prop.vectorValue), v => {
                 var old = prop.vectorValue;
                 prop.vectorValue = new Vector4(v.x, v.y, old.z, old.w);
             });
         }
 
         public static void vector3_property(string label, MaterialProperty prop, Editor_Context ctx, Docs docs = null) {
-            property_field(line(docs), prop.hasMixedValue, ctx, r => EditorGUI.Vector3Field(r, label, prop.vectorValue), v => {
+            property_field(get_line_rect(18), docs, prop.hasMixedValue, ctx, r => EditorGUI.Vector3Field(r, label, prop.vectorValue), v => {
                 prop.vectorValue = new Vector4(v.x, v.y, v.z, prop.vectorValue.w);
             });
         }
@@ -161,7 +168,7 @@ namespace Ralsatix {
         }
 
         public static void texture_property(Rect rect, string label, MaterialProperty prop, Editor_Context ctx, Docs docs = null) {
-            property_field(docs_button_rect(rect, docs), prop.hasMixedValue, ctx,
+            property_field(rect, docs, prop.hasMixedValue, ctx,
                 r => (Texture)EditorGUI.ObjectField(r, label, prop.textureValue, typeof(Texture), false), v => prop.textureValue = v);
         }
 
@@ -170,7 +177,7 @@ namespace Ralsatix {
         /// </summary>
         public static void string_property(string label, string tag_name, Editor_Context ctx) {
             var tags = material_targets(ctx).Select(m => m.GetTag(tag_name, false)).ToList();
-            property_field(get_line_rect(18), tags.Distinct().Count() > 1, ctx, r => EditorGUI.TextField(r, label, tags.FirstOrDefault() ?? ""), v => {
+            property_field(get_line_rect(18), null, tags.Distinct().Count() > 1, ctx, r => EditorGUI.TextField(r, label, tags.FirstOrDefault() ?? ""), v => {
                 foreach (var material in material_targets(ctx)) {
                     material.SetOverrideTag(tag_name, v);
                 }
@@ -183,7 +190,7 @@ namespace Ralsatix {
         /// </summary>
         public static int popup_property(string label, MaterialProperty prop, int[] values, string[] names, Data_Kind kind = Data_Kind.none, Editor_Context context = null, Docs for_docs = null) {
             var value = (int)prop.floatValue;
-            property_field(line(for_docs), prop.hasMixedValue, context, r => EditorGUI.IntPopup(r, label, value, names, values), v => {
+            property_field(get_line_rect(18), for_docs, prop.hasMixedValue, context, r => EditorGUI.IntPopup(r, label, value, names, values), v => {
                 value = v;
                 prop.floatValue = v;
             });

@@ -21,21 +21,39 @@ namespace Ralsatix {
                 state = new Foldout_State();
                 foldout_states[key ?? name] = state;
             }
-            var rect = docs_button_rect(get_line_rect(style != null && style.button_height > 0 ? style.button_height : 18), docs);
-            var was_enabled = GUI.enabled;
+            // The header, left to right: icon, name, enable toggle, Copy, Paste, Reset, docs button.
+            var line = get_line_rect(style != null && style.button_height > 0 ? style.button_height : 18);
+            var rect = line;
+            rect.width -= has_docs(docs) ? 20 : 0;
+            var has_menu = prefix != null && label != null;
+            var reset_rect = has_menu ? cut_right(ref rect, 45) : rect;
+            var paste_rect = has_menu ? cut_right(ref rect, 45) : rect;
+            var copy_rect = has_menu ? cut_right(ref rect, 45) : rect;
+            var toggle_rect = enable_prop != null ? cut_right(ref rect, Mathf.Min(120, rect.width / 3)) : rect;
 
-            if (prefix != null && label != null) {
-                GUI.enabled = was_enabled && ctx.can_edit;
-                if (GUI.Button(cut_right(ref rect, 45), "Reset")) {
-                    foreach (var prop in ctx.props.Where(p => p.name.StartsWith(prefix))) {
-                        if (Autogen.DEFAULT_VALUES.TryGetValue(prop.name, out var value)) {
-                            value.apply(prop);
-                        }
-                    }
-                    GUI.changed = true;
+            if (icon != null) {
+                GUI.DrawTexture(new Rect(rect.x, rect.y + 1, 16, 16), icon);
+                rect.xMin += 18;
+            }
+            var header = header_style ?? style?.header ?? EditorStyles.foldout;
+            state.expected_state = EditorGUI.Foldout(rect, state.expected_state, new GUIContent(name, tooltip), true, header);
+
+            if (enable_prop != null) {
+                property_field(toggle_rect, null, enable_prop.hasMixedValue, ctx,
+                    r => GUI.Toggle(r, float_prop_to_bool(enable_prop), "Enable " + name), v => enable_prop.floatValue = v ? 1 : 0);
+            }
+            var was_enabled = GUI.enabled;
+            if (has_menu) {
+                if (GUI.Button(copy_rect, "Copy")) {
+                    copy_buffers[label] = new Copy_Buffer {
+                        data_type = typeof(List<Paste_Property>),
+                        data = ctx.props.Where(p => p.name.StartsWith(prefix)).Select(p => new Paste_Property {
+                            endpoint = p.name.Substring(prefix.Length), value = new Default_Value(p)
+                        }).ToList(),
+                    };
                 }
                 GUI.enabled = was_enabled && ctx.can_edit && copy_buffers.ContainsKey(label);
-                if (GUI.Button(cut_right(ref rect, 45), "Paste")) {
+                if (GUI.Button(paste_rect, "Paste")) {
                     foreach (var pasted in (List<Paste_Property>)copy_buffers[label].data) {
                         var prop = find_prop(prefix + pasted.endpoint, ctx.prop_lut, true);
                         if (prop != null) {
@@ -44,29 +62,18 @@ namespace Ralsatix {
                     }
                     GUI.changed = true;
                 }
-                GUI.enabled = was_enabled;
-                if (GUI.Button(cut_right(ref rect, 45), "Copy")) {
-                    copy_buffers[label] = new Copy_Buffer {
-                        data_type = typeof(List<Paste_Property>),
-                        data = ctx.props.Where(p => p.name.StartsWith(prefix)).Select(p => new Paste_Property {
-                            endpoint = p.name.Substring(prefix.Length), value = new Default_Value(p)
-                        }).ToList(),
-                    };
+                GUI.enabled = was_enabled && ctx.can_edit;
+                if (GUI.Button(reset_rect, "Reset")) {
+                    foreach (var prop in ctx.props.Where(p => p.name.StartsWith(prefix))) {
+                        if (Autogen.DEFAULT_VALUES.TryGetValue(prop.name, out var value)) {
+                            value.apply(prop);
+                        }
+                    }
+                    GUI.changed = true;
                 }
+                GUI.enabled = was_enabled;
             }
-
-            if (enable_prop != null) {
-                var toggle_rect = cut_right(ref rect, Mathf.Min(120, rect.width / 3));
-                property_field(toggle_rect, enable_prop.hasMixedValue, ctx,
-                    r => GUI.Toggle(r, float_prop_to_bool(enable_prop), "Enable " + name), v => enable_prop.floatValue = v ? 1 : 0);
-            }
-
-            if (icon != null) {
-                GUI.DrawTexture(new Rect(rect.x, rect.y + 1, 16, 16), icon);
-                rect.xMin += 18;
-            }
-            var header = header_style ?? style?.header ?? EditorStyles.foldout;
-            state.expected_state = EditorGUI.Foldout(rect, state.expected_state, new GUIContent(name, tooltip), true, header);
+            docs_button_rect(line, docs);
 
             if (state.expected_state) {
                 EditorGUI.indentLevel++;

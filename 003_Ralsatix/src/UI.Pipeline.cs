@@ -8,7 +8,7 @@ namespace Ralsatix {
         /// </summary>
         public static Pipeline_State evaluate_recommended_pipeline_state(Editor_Context ctx) {
             bool toggle_on(string name) {
-                return ctx.find_prop(name, true)?.floatValue > 0.5f;
+                return float_prop_to_bool(ctx.find_prop(name, true));
             }
 
             var state = new Pipeline_State {

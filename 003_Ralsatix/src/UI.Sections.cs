@@ -35,8 +35,8 @@ namespace Ralsatix {
         /// <summary>
         /// Draws, in the shader's order and with its display names, every property whose name
         /// starts with prefix + "_". The drawer follows the property type; a Float is a UV source
-        /// popup when named "*_UVSource", a toggle when it has a TOGGLE_SUFFIXES ending, else a
-        /// float field. Properties marked [HideInInspector] are skipped.
+        /// popup (UV0..UV7) when named "*_UVSource", a toggle when it has a TOGGLE_SUFFIXES ending,
+        /// else a float field. Properties marked [HideInInspector] are skipped.
         /// </summary>
         public static void section_properties(string prefix, Editor_Context ctx) {
             foreach (var prop in ctx.props) {
@@ -51,7 +51,7 @@ namespace Ralsatix {
                     case MaterialProperty.PropType.Texture: texture_property(label, prop, ctx); break;
                     default:
                         if (prop.name.EndsWith("_UVSource")) {
-                            uv_source_selection(prop, ctx);
+                            popup_property(label, prop, UV_SOURCE_VALUES, UV_SOURCE_NAMES, Data_Kind.none, ctx, Docs.UV_SOURCE);
                         } else if (TOGGLE_SUFFIXES.Any(prop.name.EndsWith)) {
                             toggle_property(label, prop, ctx);
                         } else {
