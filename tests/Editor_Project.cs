@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEditor;
+using UnityEngine;
 using Xunit;
 
 // The stand-in editor is one static state, so the tests run one at a time.
@@ -46,6 +47,13 @@ namespace Tests {
         }
 
         public static string printed => output.ToString();
+
+        /// <summary>The inspector's context over these materials, as shader_editor gets it behind its licence check.</summary>
+        public static Ralsatix.Editor_Context context(Ralsatix.Shader_Variant variant, params Material[] mats) {
+            var editor = ScriptableObject.CreateInstance<MaterialEditor>();
+            typeof(Editor).GetProperty("targets").SetValue(editor, mats); // the host's (internal) setter
+            return Ralsatix.UI.get_context(editor, MaterialEditor.GetMaterialProperties(mats), variant);
+        }
 
         static void copy(string from, string to) {
             Directory.CreateDirectory(to);

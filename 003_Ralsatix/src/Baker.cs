@@ -391,7 +391,7 @@ namespace Ralsatix
 
             // The "F8" formatting below must write '.' as the decimal separator for shader code.
             // Under a culture that uses commas, 0.5 would be written as "0,50000000". The previous
-            // culture is restored before a successful return.
+            // culture is restored before every return.
             CultureInfo prev_culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 
@@ -427,6 +427,7 @@ namespace Ralsatix
                     $"Couldn't get file path to shader. {pls_report_and_wont_lock}",
                     "OK");
                 write_path_to_material_to_console(material);
+                CultureInfo.CurrentCulture = prev_culture;
                 return false;
             }
 
@@ -445,6 +446,7 @@ namespace Ralsatix
                     "Couldn't read the hypno shader source code at '" + shader_path
                                                                       + $"'. {pls_report_and_wont_lock}", "OK");
                 write_path_to_material_to_console(material);
+                CultureInfo.CurrentCulture = prev_culture;
                 return false;
             }
 
@@ -478,6 +480,7 @@ namespace Ralsatix
                     EditorUtility.DisplayDialog("ObdaRel Hypno",
                         $"{err}. {pls_report_and_wont_lock}", "OK");
                     write_path_to_material_to_console(material);
+                    CultureInfo.CurrentCulture = prev_culture;
                     return false;
                 }
             }
@@ -493,6 +496,7 @@ namespace Ralsatix
                     EditorUtility.DisplayDialog("ObdaRel Hypno",
                         $"{err}. {pls_report_and_wont_lock}", "OK");
                     write_path_to_material_to_console(material);
+                    CultureInfo.CurrentCulture = prev_culture;
                     return false;
                 }
             }
@@ -597,6 +601,7 @@ namespace Ralsatix
                                 $"Couldn't read file at '{include_path}'. Shader will not be locked.\nPlease report this problem on our discord! support.example",
                                 "OK");
                             write_path_to_material_to_console(material);
+                            CultureInfo.CurrentCulture = prev_culture;
                             return false;
                         }
 
@@ -768,6 +773,7 @@ namespace Ralsatix
             // The error dialog has already been shown inside figure_out_used_interpolators.
             if (did_error)
             {
+                CultureInfo.CurrentCulture = prev_culture;
                 return false;
             }
 
@@ -882,6 +888,7 @@ namespace Ralsatix
                 write_path_to_material_to_console(material);
                 // e.g. couldn't find path??
                 Debug.LogException(e);
+                CultureInfo.CurrentCulture = prev_culture;
                 return false;
             }
 
@@ -900,6 +907,7 @@ namespace Ralsatix
                     "OK");
                 Debug.LogException(e);
                 write_path_to_material_to_console(material);
+                CultureInfo.CurrentCulture = prev_culture;
                 return false;
             }
 

@@ -7,6 +7,9 @@ using UnityEngine.Rendering;
 
 namespace Ralsatix {
     public static partial class UI {
+        // Its own flag: register_undo flips registered_undo on every editor update.
+        static bool registered_on_undo = false;
+
         /// <summary>
         /// Draws the whole inspector for one material or a multi-selection of the given base
         /// variant. The licence gate runs first, and nothing at all is drawn when it fails. Every
@@ -17,8 +20,8 @@ namespace Ralsatix {
             // The undo callback is a static event, so this flag keeps it from being added again on
             // every repaint. Without it, each inspector redraw would stack another on_undo
             // handler.
-            if (!registered_undo) {
-                registered_undo = true;
+            if (!registered_on_undo) {
+                registered_on_undo = true;
 
                 Undo.undoRedoPerformed += on_undo;
             }

@@ -4,7 +4,8 @@
 // pass (EventType.ExecuteCommand) in which one field or popup takes the value given by set_field/pick.
 // Layout is streamed, so the same calls give the same rects in every pass: each GUILayout/EditorGUILayout
 // call takes its rect from the innermost open group, in call order.
-//   - vertical groups stack their children (lines of 18 px, 2 px apart); Space adds height; a child takes
+//   - vertical groups stack their children (lines of 18 px, 2 px apart; text of a word-wrapping style takes
+//     GUIStyle.CalcHeight at its width); Space adds height; a child takes
 //     the group's width unless it has a fixed or maximum width, or the group sits in a horizontal one;
 //   - horizontal groups place children left to right, each at its fixed width (Width, fixedWidth) or its
 //     natural width (7 px per character plus padding; a row that runs out of room runs past the right edge,
@@ -200,13 +201,14 @@ namespace UnityEngine {
         }
 
         /// <summary>The rect of the next layout entry: natural size w x h, then style and options.</summary>
-        internal static Rect layout(float w, float h, GUIStyle st, GUILayoutOption[] o, bool expand_h = false) {
+        internal static Rect layout(float w, float h, GUIStyle st, GUILayoutOption[] o, bool expand_h = false, string wrapped = null) {
             var z = size(st, o);
             var g = top;
             var at = next(g);
             float room = Math.Max(0, g.x1 - at.x);
             bool stretch = g.horizontal ? z.ew == true : g.fill && (z.ew ?? st?.stretchWidth ?? true);
             float width = Math.Max(z.minw, Math.Min(z.maxw, z.fw >= 0 ? z.fw : stretch ? Math.Max(room, g.horizontal ? w : 0) : w));
+            if (wrapped != null && st != null && st.wordWrap) h = Math.Max(h, st.CalcHeight(new GUIContent(wrapped), width));
             float height = z.fh >= 0 ? z.fh : (z.eh ?? expand_h) && !float.IsInfinity(g.bottom) ? Math.Max(h, g.bottom - at.y) : h;
             height = Math.Max(z.minh, Math.Min(z.maxh, height));
             place(g, at.x, at.y, width, height);
@@ -260,7 +262,7 @@ namespace UnityEngine {
 
         internal static int lines(string s) => (s ?? "").Split('\n').Length;
 
-        internal static Rect text_rect(string s, GUIStyle st, GUILayoutOption[] o, float extra = 0) => layout(width_of(s) + (st?.padding.horizontal ?? 0) + extra, 18, st, o);
+        internal static Rect text_rect(string s, GUIStyle st, GUILayoutOption[] o, float extra = 0) => layout(width_of(s) + (st?.padding.horizontal ?? 0) + extra, 18, st, o, false, s);
 
         internal static Rect control_rect(bool has_label, float h, GUIStyle st, GUILayoutOption[] o) => layout((has_label ? EditorGUIUtility.labelWidth : 0) + 55, h, st, o);
 
