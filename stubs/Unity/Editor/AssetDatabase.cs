@@ -236,7 +236,6 @@ namespace UnityEditor {
 
 namespace UnityEngine {
     public static class Resources {
-        public static Object Load(string path) => UnityEditor.AssetDatabase.resource(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => UnityEditor.AssetDatabase.resource(path, typeof(T)) as T;
     }
 }

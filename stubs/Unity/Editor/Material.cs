@@ -112,13 +112,9 @@ namespace UnityEngine {
         public static Shader Find(string name) => AssetDatabase.all().OfType<Shader>().FirstOrDefault(s => s.name == name);
         public int GetPropertyCount() => props.Count;
         public string GetPropertyName(int propertyIndex) => props[propertyIndex].name;
-        public string GetPropertyDescription(int propertyIndex) => props[propertyIndex].description;
         public ShaderPropertyType GetPropertyType(int propertyIndex) => props[propertyIndex].type;
-        public ShaderPropertyFlags GetPropertyFlags(int propertyIndex) => props[propertyIndex].flags;
         public float GetPropertyDefaultFloatValue(int propertyIndex) => props[propertyIndex].value.x;
         public Vector4 GetPropertyDefaultVectorValue(int propertyIndex) => props[propertyIndex].value;
-        public Vector2 GetPropertyRangeLimits(int propertyIndex) => props[propertyIndex].range;
-        public string GetPropertyTextureDefaultName(int propertyIndex) => props[propertyIndex].texture_default;
         public int FindPropertyIndex(string propertyName) => props.FindIndex(p => p.name == propertyName);
     }
 
@@ -185,12 +181,9 @@ namespace UnityEngine {
             dirty = true;
         }
 
-        public bool HasProperty(string name) => shader_?.prop(name) != null;
         public float GetFloat(string name) =>
             floats.TryGetValue(name, out var v) ? v : parent_ != null ? parent_.GetFloat(name) : shader_?.prop(name)?.value.x ?? 0;
         public void SetFloat(string name, float value) { floats[name] = value; dirty = true; }
-        public int GetInt(string name) => (int)GetFloat(name);
-        public void SetInt(string name, int value) => SetFloat(name, value);
         public Vector4 GetVector(string name) =>
             vectors.TryGetValue(name, out var v) ? v : parent_ != null ? parent_.GetVector(name) : shader_?.prop(name)?.value ?? new Vector4(0, 0, 0, 0);
         public void SetVector(string name, Vector4 value) { vectors[name] = value; dirty = true; }

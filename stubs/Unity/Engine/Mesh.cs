@@ -16,7 +16,6 @@ namespace UnityEngine {
         readonly List<Vector2>[] uvs = new List<Vector2>[8];
         readonly List<(int[] indices, MeshTopology topology)> submeshes = new();
 
-        public Vector3[] vertices => (Vector3[])positions.Clone();
         public int subMeshCount => submeshes.Count;
         public int[] GetIndices(int submesh) => (int[])submesh_at(submesh).indices.Clone();
         public MeshTopology GetTopology(int submesh) => submesh_at(submesh).topology;

@@ -1,16 +1,11 @@
 // Stand-in for the Unity editor (UnityEngine part): Object, ScriptableObject, SerializeField, Debug, Application, Screen.
 using System;
 using System.IO;
-using System.Threading;
 
 namespace UnityEngine {
     public class Object {
-        static int next_id;
-        readonly int instance_id = Interlocked.Decrement(ref next_id);
         public string name { get; set; } = "";
-        public int GetInstanceID() => instance_id;
         public override string ToString() => $"{name} ({GetType().FullName})";
-        public static implicit operator bool(Object o) => o is not null;
     }
 
     public class ScriptableObject : Object {
@@ -32,7 +27,6 @@ namespace UnityEngine {
 
     public static class Debug {
         public static void Log(object message) => Stand_In_Log.write("[log] " + message);
-        public static void LogWarning(object message) => Stand_In_Log.write("[warning] " + message);
         public static void LogError(object message) => Stand_In_Log.write("[error] " + message);
         public static void LogException(Exception exception) => Stand_In_Log.write("[exception] " + exception.GetType().Name + ": " + exception.Message);
     }

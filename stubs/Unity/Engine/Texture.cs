@@ -1,5 +1,5 @@
 // Stand-in for the Unity editor (UnityEngine part): Texture, Texture2D (pixels kept in memory, real PNG
-// encode/decode), TextureFormat, TextureWrapMode, FilterMode, ColorSpace.
+// encode/decode), TextureFormat, TextureWrapMode, ColorSpace.
 // Pixels are stored bottom row first (y = 0 is the bottom, as in Unity); PNG rows run top down.
 // load_png reads 8-bit, non-interlaced greyscale, greyscale+alpha, RGB and RGBA PNGs (all five row filters).
 using System;
@@ -10,16 +10,13 @@ using System.Text;
 namespace UnityEngine {
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, BGRA32 = 14 }
     public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
     public enum ColorSpace { Uninitialized = -1, Gamma = 0, Linear = 1 }
 
     public class Texture : Object {
         protected int tex_width, tex_height;
         public virtual int width => tex_width;
         public virtual int height => tex_height;
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; } = TextureWrapMode.Repeat;
-        public virtual bool isReadable => true;
     }
 
     public class Texture2D : Texture {
@@ -27,7 +24,6 @@ namespace UnityEngine {
         bool readable = true;
         public TextureFormat format { get; }
         public bool alphaIsTransparency { get; set; }
-        public override bool isReadable => readable;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) {

@@ -69,12 +69,6 @@ namespace UnityEngine {
 
         public void Draw(Rect position, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) => E.label(position, null);
         public void Draw(Rect position, string text, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) => E.label(position, text);
-        public void Draw(Rect position, GUIContent content, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) => E.label(position, E.str(content));
-        public void Draw(Rect position, GUIContent content, int controlID) => E.label(position, E.str(content));
-        public void Draw(Rect position, GUIContent content, int controlID, bool on) => E.label(position, E.str(content));
-        public void Draw(Rect position, GUIContent content, int controlID, bool on, bool hover) => E.label(position, E.str(content));
-
-        public Vector2 CalcSize(GUIContent content) => new Vector2(E.width_of(E.str(content)) + padding.horizontal, 18 * E.lines(E.str(content)));
 
         /// <summary>18 px per line; a wrapping style breaks lines at the width (7 px per character).</summary>
         public float CalcHeight(GUIContent content, float width) {

@@ -16,13 +16,13 @@
 //     of the enclosing area. Unbalanced Begin/End calls are ignored; every pass starts from the root group.
 // Text, built in the Repaint pass: one line per control, indented two spaces per EditorGUI.indentLevel
 // (negative = 0) plus one step per open layout group below the root; multi-line text keeps the indent.
-//   Text                  labels, GUIStyle.Draw text, boxes
+//   Text                  labels, GUIStyle.Draw text
 //   Label: value          fields (numbers invariant, colours and vectors "x, y, z", objects by asset path
 //                         or name, "None (Type)" for none); Label: —  while EditorGUI.showMixedValue
 //   Label: <Entry>        popups
 //   [Text]                buttons        [x] Label / [ ] Label  toggles        v Title / > Title  foldouts
 //   (Warning) text        help boxes ((Info), (Error); MessageType.None: the text only)
-//   <image NAME>          textures (GUI.DrawTexture, EditorGUI.DrawTextureTransparent/DrawPreviewTexture, images in content)
+//   <image NAME>          textures (GUI.DrawTexture, EditorGUI.DrawTextureTransparent, images in content)
 // A control drawn while GUI.enabled is false ends with " (disabled)" and takes no input. Colour rects
 // (EditorGUI.DrawRect) and cursor rects are recorded but print nothing.
 // Host side: click finds a control by its text (exact, else containing it), sends a MouseDown at the centre
@@ -51,7 +51,7 @@ namespace UnityEngine {
 
         static readonly List<Screen> screens = new List<Screen>();
         static readonly List<Group> stack = new List<Group>();
-        internal static readonly Stack<bool> changes = new Stack<bool>(), enables = new Stack<bool>();
+        internal static readonly Stack<bool> changes = new Stack<bool>();
         internal static readonly CultureInfo inv = CultureInfo.InvariantCulture;
         internal static Vector2 offset;
         internal static Rect last, root;
@@ -126,7 +126,6 @@ namespace UnityEngine {
             ids = 0;
             prefix = null;
             changes.Clear();
-            enables.Clear();
             GUI.enabled = true;
             GUI.changed = false;
             GUI.color = GUI.backgroundColor = GUI.contentColor = Color.white;
@@ -418,13 +417,5 @@ namespace UnityEngine {
             int i = popup(r, label, Array.IndexOf(values, v), names);
             return i >= 0 && i < values.Length ? values[i] : v;
         }
-
-        internal static Enum enum_popup(Rect r, string label, Enum v) {
-            var values = Enum.GetValues(v.GetType());
-            int i = popup(r, label, Array.IndexOf(values, v), Enum.GetNames(v.GetType()));
-            return i >= 0 ? (Enum)values.GetValue(i) : v;
-        }
-
-        internal static string[] names(GUIContent[] c) => c?.Select(str).ToArray();
     }
 }
