@@ -132,6 +132,13 @@ namespace Tests {
             var file = Directory.GetFiles(Editor_Project.path + "/Assets/Mats/Gradients", "*.png").Single();
             Assert.Matches(@"/Gradient made at \d{4}-\d\d-\d\d \d\d_\d\d_\d\d_\d{3}\.png$", file);
             Assert.Equal("Assets/Mats/Gradients/" + Path.GetFileName(file), AssetDatabase.GetAssetPath(m.GetTexture(PROP)));
+
+            // a window that holds no material property (as after a script reload) discards and closes too
+            Gradient_Editor.open();
+            Host.draw();
+            Host.queue_dialog(true);
+            Assert.True(Gui_Engine.click("Discard Changes & Close"));
+            Assert.False(EditorWindow.HasOpenInstances<Gradient_Editor>());
         }
     }
 }

@@ -153,7 +153,7 @@ namespace Tests {
         }
 
         [Fact]
-        public void lock_refuses_a_bad_uv_source_or_a_missing_marker_and_changes_nothing() {
+        public void lock_refuses_a_bad_uv_source_a_missing_marker_or_an_unreadable_include_and_changes_nothing() {
             Editor_Project.open();
             File.WriteAllText("Assets/Plain.shader", PLAIN);
             Host.import("Assets/Plain.shader");
@@ -161,10 +161,19 @@ namespace Tests {
             bad_uv.SetFloat("_Decal_1_UVSource", 8);
             var plain = Host.create_material("Assets/Plain.mat", "Test/Plain");
             plain.SetOverrideTag(Baker.TAG_HYPNO_SHADER_TYPE, "Base");
+            // with the header block, but an #include that the scan cannot read
+            Material with_include(string name, string include) {
+                File.WriteAllText($"Assets/{name}.shader", PLAIN.Replace("Test/Plain", "Test/" + name).Replace("#define NOT_BAKED",
+                    "/* SCRIPT_COMPILATION_ERROR_HEADER_BLOCK_START */ /* SCRIPT_COMPILATION_ERROR_HEADER_BLOCK_END */\n" + include + "\n#define NOT_BAKED"));
+                Host.import($"Assets/{name}.shader");
+                return Host.create_material($"Assets/{name}.mat", "Test/" + name);
+            }
             var culture = CultureInfo.CurrentCulture;
             foreach (var (m, path, message) in new[] {
                 (bad_uv, "Assets/Uv.mat", "unrecognized UV_Source 8 in use with property '_Decal_1_UVSource'"),
                 (plain, "Assets/Plain.mat", "Could not find the start marker '/* SCRIPT_COMPILATION_ERROR_HEADER_BLOCK_START */'"),
+                (with_include("Angle", "#include <UnityCG.cginc>"), "Assets/Angle.mat", "Expected a '\"' when parsing #include, got '<'"),
+                (with_include("Open", "#include \"Packages/gay.shader.hypno/Open.cginc"), "Assets/Open.mat", "Unexpected newline when parsing #include"),
             }) {
                 var (shader, before) = (m.shader, saved(path));
                 int at = Editor_Project.printed.Length;

@@ -130,6 +130,14 @@ namespace Tests {
             Assert.False(Gui_Engine.pick("UV Map Channel", "UV2"));
             Assert.True(Gui_Engine.pick("UV Map Channel", "UV1"));
             Assert.True(black(768, 512) && white(512, 300) && white(900, 100));
+            File.WriteAllText(Editor_Project.path + "/Assets/Tri.obj", "v 0 0 0\nv 1 0 0\nv 0 1 0\nvt 0 0\nvt 1 0\nvt 0 1\nf 1/1 2/2 3/3\n");
+            Host.import("Assets/Tri.obj");
+            int at = Editor_Project.printed.Length;
+            Assert.True(Gui_Engine.set_field("Mesh", "Assets/Tri.obj")); // only UV0: UV1 stays chosen, the preview stays blank
+            Assert.DoesNotContain("[exception]", Editor_Project.printed.Substring(at));
+            Assert.True(white(512, 0) && white(0, 512));
+            Assert.True(Gui_Engine.pick("UV Map Channel", "UV0"));
+            Assert.True(black(512, 0) && black(0, 512));
             File.WriteAllText(Editor_Project.path + "/Assets/Lines.obj", "v 0 0 0\nv 1 1 0\nvt 0 0\nvt 1 1\nl 1/1 2/2\n");
             Host.import("Assets/Lines.obj");
             Assert.True(Gui_Engine.set_field("Mesh", "Assets/Lines.obj"));

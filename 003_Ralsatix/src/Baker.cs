@@ -537,13 +537,14 @@ namespace Ralsatix
                     }
 
                     // Anything other than a quote after #include, for example a path in angle
-                    // brackets, stops the include scan.
+                    // brackets, refuses the lock.
                     if (get_char(j) != '\"')
                     {
                         EditorUtility.DisplayDialog("ObdaRel Hypno",
                             $"Expected a '\"' when parsing #include, got '{get_char(j)}'. Shader will not be locked.\nPlease report this problem on our discord! support.example",
                             "OK");
-                        break;
+                        CultureInfo.CurrentCulture = prev_culture;
+                        return false;
                     }
 
 
@@ -557,7 +558,8 @@ namespace Ralsatix
                         j++;
 
                         char h = get_char(j);
-                        if (h == '\n')
+                        // The end of the source ('\0') counts as a newline too.
+                        if (h == '\n' || h == '\0')
                         {
                             EditorUtility.DisplayDialog("ObdaRel Hypno",
                                 "Unexpected newline when parsing #include. Shader will not be locked.\nPlease report this problem on our discord! support.example",
@@ -574,7 +576,8 @@ namespace Ralsatix
 
                     if (hit_newline)
                     {
-                        break;
+                        CultureInfo.CurrentCulture = prev_culture;
+                        return false;
                     }
 
                     string include_path = shader_source.Substring(incl_at, j - incl_at);

@@ -444,8 +444,11 @@ namespace Ralsatix
                             if (EditorUtility.DisplayDialog("Gradient Editor", "Are you sure you want to discard changes make to the gradient? This will close the gradient editor and revert the gradient to what it was before.", "Discard", "Cancel"))
                             {
                                 // Restores the texture the material had when the editor was
-                                // opened.
-                                prop_test.textureValue = starting_texture;
+                                // opened, if it was opened for one.
+                                if (prop_test != null)
+                                {
+                                    prop_test.textureValue = starting_texture;
+                                }
 
                                 is_unsaved = false;
 

@@ -76,7 +76,7 @@ namespace Ralsatix {
         }
 
         public enum Spiral_Texture_Mode {
-            gradient = 0, texture = 0
+            gradient = 0, texture = 1
         }
 
         public enum Metric_Shape {

@@ -441,9 +441,10 @@ namespace Ralsatix {
                 window.prop_test = prop;
                 window.starting_texture = texture;
                 // The gradient editor saves next to the first selected material. With several
-                // materials selected, the others' folders are ignored. Path.GetDirectoryName of an
-                // empty path (an unsaved material) yields an empty or null directory.
-                window.save_location = Path.GetDirectoryName(AssetDatabase.GetAssetPath(ctx.editor.targets[0]));
+                // materials selected, the others' folders are ignored. A material with no asset
+                // path (an unsaved material) saves under Assets.
+                var material_path = AssetDatabase.GetAssetPath(ctx.editor.targets[0]);
+                window.save_location = material_path.Length > 0 ? Path.GetDirectoryName(material_path) : "Assets";
                 // A slot with no texture opens the editor without loading anything. Only an
                 // existing texture's asset path is handed to try_load_gradient.
                 if (texture != null) {

@@ -262,6 +262,8 @@ namespace Ralsatix {
 					// Indices from the submesh refer to the whole mesh's vertex list, so the UVs
 					// of all vertices are read.
 					mesh.GetUVs(uv_index, uv_buffer);
+					// A channel the mesh lacks reads no UVs, so the preview stays blank.
+					if (uv_buffer.Count == 0) { triangles = new int[0]; }
 
 					// https://docs.unity3d.com/ScriptReference/MeshTopology.Triangles.html
 					var topology = mesh.GetTopology(submesh_index);

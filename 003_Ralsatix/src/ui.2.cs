@@ -58,13 +58,15 @@ namespace Ralsatix {
 
             // This outer change check is closed only at the very end, after RenderQueueField.
             // Edits from every foldout, warning fix and button in between therefore reach the
-            // SetDirty loop. The early return below leaves it open.
+            // SetDirty loop. The early return below closes it first.
             EditorGUI.BeginChangeCheck();
 
             // A preset material gets its own UI and skips everything else, including the dirty
             // marking at the end.
-            if (handle_preset_material(ctx))
+            if (handle_preset_material(ctx)) {
+                EditorGUI.EndChangeCheck();
                 return;
+            }
 
             // title
             EditorGUILayout.BeginHorizontal();
