@@ -170,6 +170,14 @@ namespace Tests {
             Assert.Equal(0, m.GetFloat("_Simple_1_Enabled"));
             Assert.Equal(Color.white, m.GetColor("_Simple_1_Color"));
             Assert.Null(m.GetTexture("_Simple_1_Texture"));
+
+            // Depth Testing's reset takes the depth properties, not the blend ones
+            m.SetFloat("_Z_Write", 0);
+            m.SetFloat("_Blend_Source", (float)BlendMode.SrcAlpha);
+            draw(() => UI.ui_hypno_rendering(ctx), "rendering");
+            Assert.True(Gui_Engine.click("Reset", 2)); // Culling, Blending, Depth Testing
+            Assert.Equal(1, m.GetFloat("_Z_Write"));
+            Assert.Equal((float)BlendMode.SrcAlpha, m.GetFloat("_Blend_Source"));
         }
 
         [Fact]
