@@ -64,7 +64,7 @@ namespace Ralsatix
         {
             did_error = false;
             var res = new Interpolator_Optimizer_Result();
-            res.uses_uv = new bool[8];
+            res.uses_uv = new bool[(int)UI.UV_Source.max];
 
             // ignore interpolator optimization, just assume we want everything
             if (UI.float_prop_to_bool(UI.find_prop("_DisableInterpolatorOptimization", prop_lut)))
@@ -90,7 +90,7 @@ namespace Ralsatix
                     int val = (int)prop.floatValue;
                     // A negative value, or one of 8 or more, would index past the array, so it is
                     // reported instead.
-                    if (val < 0 || res.uses_uv.Length <= (int)val)
+                    if (val < 0 || res.uses_uv.Length <= val)
                     {
                         EditorUtility.DisplayDialog("ObdaRel Hypno",
                             $"Shader baker internal error: unrecognized UV_Source {val} in use with property '{prop.name}'{pls_report_and_wont_lock}",
@@ -509,14 +509,14 @@ namespace Ralsatix
 
             // inline the source of all our custom includes
             {
-                // id is where the next search starts. It advances only past includes that are left
+                // search_from is where the next search starts. It advances only past includes that are left
                 // in place. An inlined include restarts the search at the same spot, so #include
                 // lines inside the inserted text are also inlined.
-                int id = 0;
+                int search_from = 0;
                 while (true)
                 {
-                    const string clayed_owned = "#include";
-                    int found = shader_source.IndexOf(clayed_owned, id);
+                    const string include_directive = "#include";
+                    int found = shader_source.IndexOf(include_directive, search_from);
                     if (found == -1)
                     {
                         break;
@@ -524,7 +524,7 @@ namespace Ralsatix
 
                     // Skips whitespace between #include and the opening quote. char.IsWhiteSpace
                     // also accepts newlines.
-                    int j = found + clayed_owned.Length;
+                    int j = found + include_directive.Length;
                     while (true)
                     {
                         char h = get_char(j);
@@ -621,7 +621,7 @@ namespace Ralsatix
                         continue;
                     }
 
-                    id = j;
+                    search_from = j;
                 }
             }
 
@@ -637,8 +637,8 @@ namespace Ralsatix
             // _Foo declared.
             foreach (MaterialProperty prop in props)
             {
-                var hype = prop.name;
-                if (!hype.EndsWith("_ANIMATED"))
+                var prop_name = prop.name;
+                if (!prop_name.EndsWith("_ANIMATED"))
                 {
                     continue;
                 }
@@ -650,7 +650,7 @@ namespace Ralsatix
 
                 // Replace removes every occurrence of "_ANIMATED" in the name, not only the
                 // suffix.
-                string original_prop_name = hype.Replace("_ANIMATED", "");
+                string original_prop_name = prop_name.Replace("_ANIMATED", "");
                 dlc_ani_properties.Add(original_prop_name);
             }
 
@@ -869,15 +869,15 @@ namespace Ralsatix
             // A timestamp to ten-thousandths of a second makes both the shader name and the file
             // name unique for each lock. Underscores replace colons, which are not allowed in
             // Windows file names.
-            string life_is_suffering = DateTime.Now.ToString("yyyy-MM-dd HH_mm_ss_ffff");
+            string timestamp = DateTime.Now.ToString("yyyy-MM-dd HH_mm_ss_ffff");
 
             // The "Hidden/" prefix keeps the copy out of the shader selection menu.
-            string locked_name = $"Hidden/{original_shader_name}.{life_is_suffering}";
+            string locked_name = $"Hidden/{original_shader_name}.{timestamp}";
 
 
             // the locked shaders will be placed in a folder next to the baked material
             string locked_shader_path =
-                Path.Combine(locked_shader_directory, "Hypno v3." + life_is_suffering + ".shader");
+                Path.Combine(locked_shader_directory, "Hypno v3." + timestamp + ".shader");
 
             try
             {
@@ -1082,14 +1082,14 @@ namespace Ralsatix
 
             // Every material asset in the project is loaded once, up front, to count how many
             // share each locked shader.
-            var mats2 = AssetDatabase.FindAssets("t:Material");
-            var fuck = new List<Material>();
-            for (int i = 0; i < mats2.Length; i++)
+            var material_guids = AssetDatabase.FindAssets("t:Material");
+            var all_materials = new List<Material>();
+            for (int i = 0; i < material_guids.Length; i++)
             {
-                var guid = mats2[i];
+                var guid = material_guids[i];
                 var mat = (Material)AssetDatabase.LoadAssetAtPath(AssetDatabase.GUIDToAssetPath(guid),
                     typeof(Material));
-                fuck.Add(mat);
+                all_materials.Add(mat);
             }
 
             for (int i = 0; i < mats.Count; i++)
@@ -1105,7 +1105,7 @@ namespace Ralsatix
                 // shader, the first sees 2 and keeps the file. The second then sees 1, because the
                 // first has already switched, so it deletes the file.
                 int count = 0;
-                foreach (var f in fuck)
+                foreach (var f in all_materials)
                 {
                     if (f.shader == mat.shader)
                     {
