@@ -79,7 +79,7 @@ namespace Ralsatix {
         /// </summary>
         public static void invalidate_context_cache() {
             cached_context = null;
-            Array.Clear(context_lru_cache, 0, context_lru_cache.Length);
+            Array.Clear(context_cache, 0, context_cache.Length);
         }
 
         /// <summary>

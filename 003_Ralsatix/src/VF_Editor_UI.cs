@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEditor;
-using Orb = Ralsatix.UI;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -746,28 +745,28 @@ namespace Ralsatix {
         /// Evaluated once, when the class is first initialised. Any version string beginning with
         /// "2022" matches.
         /// </summary>
-        public static bool IS_UNITY_2022 = new System.Func<bool>( () => { return Application.unityVersion.StartsWith("2022"); })();
+        public static bool IS_UNITY_2022 = Application.unityVersion.StartsWith("2022");
 
         //
         //  Editor Context cache
         //
-        public static global::Editor_Context[] context_lru_cache = new global::Editor_Context[10];
+        public static global::Editor_Context[] context_cache = new global::Editor_Context[10];
 
 		/// <summary>
 		/// Stores the material's keywords under its asset path, in one of the ten slots of
-		/// context_lru_cache.
+		/// context_cache.
 		/// </summary>
 		public static void remember_material_context(string target_asset_path, Material material) {
             // The mask clears the sign bit so the modulo can never give a negative index. Example:
             // a hash of -7 becomes 2147483641, and 2147483641 % 10 = 1. A null path throws before
             // any slot is touched.
-            int hashed_path = (target_asset_path.GetHashCode() & 0x7fffffff) % context_lru_cache.Length;
+            int hashed_path = (target_asset_path.GetHashCode() & 0x7fffffff) % context_cache.Length;
 
             // If we don't find a context in the cache, allocate one and overwrite the old cached value
-            var cached_context = context_lru_cache[hashed_path];
+            var cached_context = context_cache[hashed_path];
             if (cached_context == null) {
                 cached_context = new global::Editor_Context();
-                context_lru_cache[hashed_path] = cached_context;
+                context_cache[hashed_path] = cached_context;
             }
             // The slot is direct-mapped, not least-recently-used. A second path that hashes to the
             // same index replaces the earlier entry outright.
@@ -783,8 +782,8 @@ namespace Ralsatix {
 		public static string[] lookup_material_context(string source_asset_path) {
             // This must hash exactly as remember_material_context does, or a stored path will
             // never be found again.
-            int hashed_path = (source_asset_path.GetHashCode() & 0x7fffffff) % context_lru_cache.Length;
-            var cached_context = context_lru_cache[hashed_path];
+            int hashed_path = (source_asset_path.GetHashCode() & 0x7fffffff) % context_cache.Length;
+            var cached_context = context_cache[hashed_path];
 
             // Confirm we got a cache hit for this context
             if (cached_context != null && cached_context.asset_path == source_asset_path) {
@@ -802,7 +801,7 @@ namespace Ralsatix {
 		/// <summary>
 		/// Because of the flag, calling this twice in a row records one undo step.
 		/// </summary>
-		[Orb.EditorApplicationUpdate]
+		[EditorApplicationUpdate]
 		public static void register_undo() {
             // The flag alternates, so only every second call records an undo step. The calls in
             // between just re-arm the flag.
@@ -828,7 +827,7 @@ namespace Ralsatix {
         /// first use.
         /// </summary>
         [InitializeOnLoad]
-		public class multi_value_watcher :Orb.Inspector_Watcher_Base {
+		public class multi_value_watcher :Inspector_Watcher_Base {
 			/// <summary>
 			/// This resets the inherited change flags when the static constructor runs, which
 			/// InitializeOnLoad forces as the editor loads.
@@ -845,7 +844,7 @@ namespace Ralsatix {
 			public override void post_logic() {
 				// A material counts as a bundled preset only when its GUID is in
 				// PRESET_MATERIAL_GUIDS. GUIDs are compared as exact strings.
-				bool this_is_a_preset = PRESET_MATERIAL_GUIDS.Contains(Orb.lookup_material_guid(Orb.target));
+				bool this_is_a_preset = PRESET_MATERIAL_GUIDS.Contains(lookup_material_guid(target));
 				// Both conditions are needed. Changes to a non-preset, or a visit to a preset
 				// without a change, leave the flag as it was. Nothing in this file sets it back to
 				// false.
