@@ -89,13 +89,11 @@ namespace Ralsatix
 
             // The key includes Application.dataPath, so each project shows the welcome window
             // once, because EditorPrefs are shared across projects.
-            var quest_key = System.IO.Path.Combine(Application.dataPath, "OBDAREL_HYPNO_EYES_2_6");
-            
-            var key_exists = EditorPrefs.HasKey(quest_key);
+            var first_time_key = System.IO.Path.Combine(Application.dataPath, "OBDAREL_HYPNO_EYES_2_6");
 
-            if (!key_exists)
+            if (!EditorPrefs.HasKey(first_time_key))
             {
-                EditorPrefs.SetBool(quest_key, true);
+                EditorPrefs.SetBool(first_time_key, true);
 
                 Base_Getting_Started_Window.open();
             }

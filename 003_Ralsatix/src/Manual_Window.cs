@@ -1703,14 +1703,14 @@ public class Manual_Window : EditorWindow {
 		
 		// The sidebar is the left 30% of the window, with zero padding. For example, a 900 px wide
 		// window gives a 270 px wide sidebar, which is then followed by the 1 px divider.
-		var size_rect = new Rect(
+		var sidebar_rect = new Rect(
 			padding.right+0f,
 			padding.top+0f,
 			position.width *0.3f - (padding.right + padding.left),
 			position.height -               (padding.top + padding.bottom)
 		);
 		
-		GUILayout.BeginArea(size_rect);
+		GUILayout.BeginArea(sidebar_rect);
 			side_scroll = GUILayout.BeginScrollView(side_scroll);
 		{
 			Event ev = Event.current;
@@ -1720,18 +1720,18 @@ public class Manual_Window : EditorWindow {
 			// compared by delegate equality against active_topic.
 			void topic (string label, Action topic_fx) {
 				var rect = UI.get_line_rect(18);
-				var leftrect = rect;
+				var label_rect = rect;
 				// Each indent level shifts the label 15 px right and shrinks it by the same
 				// amount, so the right edge stays fixed. The highlight rect itself spans the full
 				// width.
-				leftrect.x += EditorGUI.indentLevel * 15;
-				leftrect.y += 2;
-				leftrect.width -= EditorGUI.indentLevel * 15;
+				label_rect.x += EditorGUI.indentLevel * 15;
+				label_rect.y += 2;
+				label_rect.width -= EditorGUI.indentLevel * 15;
 				if (topic_fx == null) {
 					// Styles are drawn only during Repaint. Drawing them on layout or input events
 					// would do wasted work on passes that produce no pixels.
 					if (ev.type == EventType.Repaint) {
-						bold_line_style.Draw(leftrect, label, false, false, false, false);
+						bold_line_style.Draw(label_rect, label, false, false, false, false);
 					}
 					return;
 				}
@@ -1744,10 +1744,10 @@ public class Manual_Window : EditorWindow {
 				if (ev.type == EventType.Repaint) {
 					// Delegates made from the same instance method compare equal, so a fresh
 					// method group built on each OnGUI pass still matches the stored active_topic.
-					bool selecting = active_topic == topic_fx;
-					if (selecting) selection_style.Draw(rect, false, false, true, selecting);
-					if (hovering) selection_style.Draw(rect, true, false, true, selecting);
-					line_style.Draw(leftrect, label, false, false, selecting, selecting);
+					bool selected = active_topic == topic_fx;
+					if (selected) selection_style.Draw(rect, false, false, true, selected);
+					if (hovering) selection_style.Draw(rect, true, false, true, selected);
+					line_style.Draw(label_rect, label, false, false, selected, selected);
 				}
 				// Only a left click (button 0) on MouseDown changes the topic. The event is not
 				// consumed, so other controls under the cursor still see it.
@@ -1887,10 +1887,10 @@ public class Manual_Window : EditorWindow {
 		// This draws a 1 px black vertical divider just past the sidebar's right edge.
 		EditorGUI.DrawRect(
 			new Rect(
-				size_rect.x + size_rect.width,
-				size_rect.y,
+				sidebar_rect.x + sidebar_rect.width,
+				sidebar_rect.y,
 				1,
-				size_rect.height
+				sidebar_rect.height
 			),
 			Color.black
 		);
@@ -1929,7 +1929,7 @@ public class Manual_Window : EditorWindow {
 	}
 	
 	public void space (int size) {
-		EditorGUILayout.Space((float)size);
+		EditorGUILayout.Space(size);
 	}
 	
 	/// <summary>

@@ -98,7 +98,7 @@ namespace Ralsatix {
 			var xtmp = x;
 
 			ytmp = y + gradient * (xtmp - x);
-			float xgap = inv_frac((x + 0.5f));
+			float xgap = inv_frac(x + 0.5f);
 			int xpxl1 = xtmp;
 			if (steep) {
 				set_pixel_with_alpha((int) Math.Floor(ytmp), xpxl1, inv_frac(ytmp) * xgap, tex);
@@ -113,7 +113,7 @@ namespace Ralsatix {
 
 			xtmp = x2;
 			ytmp = y2 + gradient * (xtmp - x2);
-			xgap = frac((x2 + 0.5f));
+			xgap = frac(x2 + 0.5f);
 			int xpxl2 = xtmp;
 			if (steep) {
 				set_pixel_with_alpha((int) Math.Floor(ytmp), xpxl2, inv_frac(ytmp) * xgap, tex);
@@ -241,8 +241,8 @@ namespace Ralsatix {
 					uv_index = Mathf.Min(uv_value_options.Length, uv_index);
 
 					EditorGUI.BeginChangeCheck();
-					submesh_index = (int) EditorGUILayout.Popup("Material Slot", submesh_index, submeshes);
-					uv_index      = (int) EditorGUILayout.IntPopup("UV Map Channel", uv_index, uv_string_options, uv_value_options);
+					submesh_index = EditorGUILayout.Popup("Material Slot", submesh_index, submeshes);
+					uv_index      = EditorGUILayout.IntPopup("UV Map Channel", uv_index, uv_string_options, uv_value_options);
 					if (EditorGUI.EndChangeCheck()) { need_regenerate = true; }
 				}
 				end_group();
@@ -334,8 +334,7 @@ namespace Ralsatix {
 
 
 			// if the view is anything but square, center the texture preview
-			var vis_width = r.width;
-			if (vis_width < position.width) {
+			if (r.width < position.width) {
 				r.x += position.width/2 - r.width/2;
 			}
 
