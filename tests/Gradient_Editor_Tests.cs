@@ -33,7 +33,7 @@ namespace Tests {
         [Fact]
         public void edit_gradient_binds_the_slot_and_a_key_change_gives_the_material_a_live_texture() {
             var (m, window) = open_editor();
-            Assert.Equal(PROP, window.prop_test.name);
+            Assert.Equal(PROP, window.target_prop.name);
             Assert.Equal("Assets/Mats", window.save_location);
             Assert.False(Gradient_Editor.is_unsaved);
             Assert.True(Gui_Engine.set_field("Color 2", "1,0,0,1"));

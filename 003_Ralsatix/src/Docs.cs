@@ -132,7 +132,7 @@ namespace Ralsatix {
         public static Docs COLOR_ADJUSTMENT_HUE_SPEED = new Docs("Shift Hue by Time", "How fast the hue shifts over time.");
         public static Docs SIMPLE_HUE_BY_DISTANCE = new Docs("Shift Hue by Distance", "Shifts the hue with the distance from the center.");
         public static Docs SIMPLE_HUE_BY_REPETITION = new Docs("Shift Hue by Repetition", "Shifts the hue with each repetition of the gradient.");
-        public static Docs LOG_SHIFT_HUE_BY_INTERGATED_LOG_DISTANCE = new Docs("Shift Hue by Integrated log(distance)", "Shifts the hue by the integrated log of the distance from the center.");
+        public static Docs LOG_SHIFT_HUE_BY_INTEGRATED_LOG_DISTANCE = new Docs("Shift Hue by Integrated log(distance)", "Shifts the hue by the integrated log of the distance from the center.");
         public static Docs LOG_SHIFT_HUE_BY_CONSTANT_LOG_DISTANCE = new Docs("Shift Hue by Constant log(Distance)", "Shifts the hue in step with the log of the distance from the center.");
         public static Docs LOG_SHIFT_HUE_BY_CONSTANT_DISTANCE = new Docs("Shift Hue by Constant Distance", "Shifts the hue in step with the distance from the center.");
         public static Docs LOG_HUE_SHIFT_SPIN = new Docs("Shift Hue by Spin", "Shifts the hue around the spiral's turns.");

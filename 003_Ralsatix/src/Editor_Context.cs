@@ -37,8 +37,8 @@ namespace Ralsatix {
 		public UnityEditor.MaterialProperty prop_perceptual_color_shift;
 
 
-		public UnityEditor.MaterialProperty find_prop(string name, bool custom = false) {
-			return UI.find_prop(name, prop_lut, custom);
+		public UnityEditor.MaterialProperty find_prop(string name, bool can_be_null = false) {
+			return UI.find_prop(name, prop_lut, can_be_null);
 		}
 		/// <summary>
 		/// Fetches the properties of all edited targets again, which avoids stale references at the

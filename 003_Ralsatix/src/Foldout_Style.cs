@@ -8,7 +8,7 @@ namespace Ralsatix {
 		public float    button_height;
 
 		/// <summary>
-		/// Shared instances for the two foldout sizes.
+		/// Shared instances, one for each foldout size.
 		/// </summary>
 		public static Foldout_Style normal;
 		public static Foldout_Style big;

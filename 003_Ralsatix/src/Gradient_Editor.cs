@@ -32,7 +32,7 @@ namespace Ralsatix
 
         public string save_location;
 
-        public MaterialProperty prop_test;
+        public MaterialProperty target_prop;
 
         public static bool is_unsaved = false;
 
@@ -80,9 +80,7 @@ namespace Ralsatix
                     return;
                 }
 
-                var texture_name = $"{save_dir}/Gradient made at {time}.png";
-
-                save_gradient(texture_name);
+                save_gradient($"{save_dir}/Gradient made at {time}.png");
             }
         }
 
@@ -103,9 +101,7 @@ namespace Ralsatix
                     // at 2 or more.
                     var t = (float)x / (width - 1);
 
-                    var color = grad.gradient.Evaluate(t);
-
-                    pixels[y * width + x] = color;
+                    pixels[y * width + x] = grad.gradient.Evaluate(t);
                 }
             }
 
@@ -175,11 +171,9 @@ namespace Ralsatix
 
             is_unsaved = false;
 
-            if (prop_test != null)
+            if (target_prop != null)
             {
-                var actual_texture = AssetDatabase.LoadAssetAtPath<Texture2D>(path);
-
-                prop_test.textureValue = actual_texture;
+                target_prop.textureValue = AssetDatabase.LoadAssetAtPath<Texture2D>(path);
             }
         }
 
@@ -296,7 +290,7 @@ namespace Ralsatix
         /// </summary>
         public void update_mat_texture()
         {
-            if (prop_test == null)
+            if (target_prop == null)
             {
                 return;
             }
@@ -312,7 +306,7 @@ namespace Ralsatix
             // readable.
             dynamic_res_texture.Apply(true, false);
 
-            prop_test.textureValue = dynamic_res_texture;
+            target_prop.textureValue = dynamic_res_texture;
         }
 
         public void OnGUI()
@@ -405,11 +399,9 @@ namespace Ralsatix
 
                                     try_load_gradient(selected_file);
 
-                                    if (prop_test != null)
+                                    if (target_prop != null)
                                     {
-                                        var actual_texture = AssetDatabase.LoadAssetAtPath<Texture2D>(selected_file);
-
-                                        prop_test.textureValue = actual_texture;
+                                        target_prop.textureValue = AssetDatabase.LoadAssetAtPath<Texture2D>(selected_file);
                                     }
                                 }
                                 else
@@ -445,9 +437,9 @@ namespace Ralsatix
                             {
                                 // Restores the texture the material had when the editor was
                                 // opened, if it was opened for one.
-                                if (prop_test != null)
+                                if (target_prop != null)
                                 {
-                                    prop_test.textureValue = starting_texture;
+                                    target_prop.textureValue = starting_texture;
                                 }
 
                                 is_unsaved = false;

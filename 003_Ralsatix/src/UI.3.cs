@@ -1,7 +1,6 @@
 using UnityEditor;
 using UnityEngine;
 using UnityEngine.Rendering;
-using static Ralsatix.Editor_Context;
 using System;
 
 namespace Ralsatix {
@@ -89,8 +88,7 @@ namespace Ralsatix {
         
         /// <summary>
         /// The order sets each member's int value, and the fallback code indexes tables by that
-        /// value. Hidden is 8, and the tag code checks for that literal, so inserting or reordering
-        /// members breaks both.
+        /// value, so inserting or reordering members breaks it.
         /// </summary>
         public enum Fallback_Shader {
             Standard = 0, Unlit, VertexLit, Toon, Particle, Sprite, Matcap, MobileToon, Hidden
@@ -144,9 +142,9 @@ namespace Ralsatix {
         }
 
         public static void ui_other_shader(Editor_Context ctx) {
-            var fallback_shader_prop = ctx.find_prop("_Fallback_Shader", custom: false);
-            var fallback_render_type_prop = ctx.find_prop("_Fallback_RenderType", custom: false);
-            var fallback_cull_type_prop = ctx.find_prop("_Fallback_CullType", custom: false);
+            var fallback_shader_prop = ctx.find_prop("_Fallback_Shader", can_be_null: false);
+            var fallback_render_type_prop = ctx.find_prop("_Fallback_RenderType", can_be_null: false);
+            var fallback_cull_type_prop = ctx.find_prop("_Fallback_CullType", can_be_null: false);
             // The changes from up to three popups are ORed together. The tag is then rebuilt
             // once if any of them was edited.
             bool changed = false;
@@ -176,7 +174,7 @@ namespace Ralsatix {
                 // When the shader is Hidden, the tag is just "Hidden". Otherwise it joins
                 // three strings looked up by shader, render type and cull index. The three
                 // properties must hold in-range indices, or the lookup throws.
-                var tag = shader_value == 8 ? "Hidden" : FALLBACK_SHADER_TAG_STRINGS[shader_value] + 
+                var tag = shader_value == (int)Fallback_Shader.Hidden ? "Hidden" : FALLBACK_SHADER_TAG_STRINGS[shader_value] + 
                     FALLBACK_RENDER_TYPE_TAG_STRINGS[(int) fallback_render_type_prop.floatValue] +
                     FALLBACK_CULL_TYPE_TAG_STRINGS[(int) fallback_cull_type_prop.floatValue];
                 // The tag is written to every selected material, so multi-editing keeps the
@@ -189,12 +187,12 @@ namespace Ralsatix {
             // so they are hidden for the Hidden fallback.
             if (shader_type != Fallback_Shader.Hidden) {
                 EditorGUILayout.Space();
-                texture_property("Fallback Main Color", ctx.find_prop("_MainTex", custom: false), ctx);
-                texture_property("Fallback Emission", ctx.find_prop("_EmissionMap", custom: false), ctx);
-                texture_property("Fallback Normal", ctx.find_prop("_BumpMap", custom: false), ctx);
+                texture_property("Fallback Main Color", ctx.find_prop("_MainTex", can_be_null: false), ctx);
+                texture_property("Fallback Emission", ctx.find_prop("_EmissionMap", can_be_null: false), ctx);
+                texture_property("Fallback Normal", ctx.find_prop("_BumpMap", can_be_null: false), ctx);
                 EditorGUILayout.Space();
-                range_property("Fallback Glossiness", ctx.find_prop("_Glossiness", custom: false), ctx);
-                range_property("Fallback Metallic", ctx.find_prop("_Metallic", custom: false), ctx);
+                range_property("Fallback Glossiness", ctx.find_prop("_Glossiness", can_be_null: false), ctx);
+                range_property("Fallback Metallic", ctx.find_prop("_Metallic", can_be_null: false), ctx);
             }
 
             EditorGUILayout.Space();
@@ -202,29 +200,28 @@ namespace Ralsatix {
 
         public static void ui_hypno_rendering(Editor_Context ctx) {
             toggle_property(
-                "Perceptual Color Shifting", ctx.find_prop("_Advanced_PerceptualColorShift_Enabled", custom: false), ctx, Docs.PERCEPTUAL_COLOR_SHIFTING
+                "Perceptual Color Shifting", ctx.find_prop("_Advanced_PerceptualColorShift_Enabled", can_be_null: false), ctx, Docs.PERCEPTUAL_COLOR_SHIFTING
             );
             EditorGUILayout.Space();
             foldout("Culling", Foldout_Style.normal, Docs.none, ctx, delegate {
-                ctx.editor.ShaderProperty(ctx.find_prop("_Cull_Mode", custom: false), "Cull Mode");
+                ctx.editor.ShaderProperty(ctx.find_prop("_Cull_Mode", can_be_null: false), "Cull Mode");
                 EditorGUILayout.Space();
             }, null, null, null, null, null, "_Cull", "cull");
             foldout("Blending", Foldout_Style.normal, Docs.none, ctx, delegate {
-                ctx.editor.ShaderProperty(ctx.find_prop("_Blend_Source", custom: false), "Source Blend");
-                ctx.editor.ShaderProperty(ctx.find_prop("_Blend_Destination", custom: false), "Destination Blend");
+                ctx.editor.ShaderProperty(ctx.find_prop("_Blend_Source", can_be_null: false), "Source Blend");
+                ctx.editor.ShaderProperty(ctx.find_prop("_Blend_Destination", can_be_null: false), "Destination Blend");
                 EditorGUILayout.Space();
             }, null, null, null, null, null, "_Blend", "blend");
             foldout("Depth Testing", Foldout_Style.normal, Docs.none, ctx, delegate {
-                ctx.editor.ShaderProperty(ctx.find_prop("_Z_Test", custom: false), "Depth Test Mode");
-                ctx.editor.ShaderProperty(ctx.find_prop("_Z_Write", custom: false), "Write Depth?");
+                ctx.editor.ShaderProperty(ctx.find_prop("_Z_Test", can_be_null: false), "Depth Test Mode");
+                ctx.editor.ShaderProperty(ctx.find_prop("_Z_Write", can_be_null: false), "Write Depth?");
                 EditorGUILayout.Space();
             }, null, null, null, null, null, "_Z", "depth");
             foldout("Stencil", Foldout_Style.normal, Docs.none, ctx, delegate {
-                var prop = ctx.find_prop("_Stencil_Mode", custom: false);
                 // The stencil mode chosen here decides which set of comparison and op
                 // properties is drawn below.
                 var mode = (Stencil_Mode) popup_property(
-                    "Mode", prop, STENCIL_MODE_VALUES, STENCIL_MODE_NAMES, Data_Kind.none, ctx, Docs.STENCIL_MODE
+                    "Mode", ctx.find_prop("_Stencil_Mode", can_be_null: false), STENCIL_MODE_VALUES, STENCIL_MODE_NAMES, Data_Kind.none, ctx, Docs.STENCIL_MODE
                 );
                 // The stencil reference and masks are integer values, but the material stores
                 // floats.
@@ -237,17 +234,17 @@ namespace Ralsatix {
                         prop.floatValue = (int) prop.floatValue;
                     }
                 }
-                int_slider_property(ctx.find_prop("_Stencil_Ref", custom: false), "Reference Value");
-                int_slider_property(ctx.find_prop("_Stencil_ReadMask", custom: false), "Read Mask");
-                int_slider_property(ctx.find_prop("_Stencil_WriteMask", custom: false), "Write Mask");
+                int_slider_property(ctx.find_prop("_Stencil_Ref", can_be_null: false), "Reference Value");
+                int_slider_property(ctx.find_prop("_Stencil_ReadMask", can_be_null: false), "Read Mask");
+                int_slider_property(ctx.find_prop("_Stencil_WriteMask", can_be_null: false), "Write Mask");
                 EditorGUILayout.Space();
                 // Simple mode uses a single op set for both faces. Front-and-back shows
                 // separate sets but warns that they need a locked material.
                 if (mode == Stencil_Mode.simple) {
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Comparison", custom: false), "Comparison Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Pass", custom: false), "Stencil Pass Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Fail", custom: false), "Stencil Fail Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_ZFail", custom: false), "Z Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Comparison", can_be_null: false), "Comparison Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Pass", can_be_null: false), "Stencil Pass Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_Fail", can_be_null: false), "Stencil Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Normal_ZFail", can_be_null: false), "Z Fail Op");
                 } else if (mode == Stencil_Mode.front_and_back) {
                     begin_group();
                     GUILayout.BeginHorizontal();
@@ -260,15 +257,15 @@ namespace Ralsatix {
                     EditorGUILayout.LabelField("Due to some technical limitations with how Unity does stencils, the front and back stencil mode will only take effect when the material is locked..", wrap_label);
                     EditorGUILayout.LabelField("So please lock the material if you want the front and back stencil mode to work!", wrap_label);
                     end_group();
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Comparison", custom: false), "Backface Comparison Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Pass", custom: false), "Backface Stencil Pass Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Fail", custom: false), "Backface Stencil Fail Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_ZFail", custom: false), "Backface Z Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Comparison", can_be_null: false), "Backface Comparison Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Pass", can_be_null: false), "Backface Stencil Pass Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_Fail", can_be_null: false), "Backface Stencil Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Back_ZFail", can_be_null: false), "Backface Z Fail Op");
                     EditorGUILayout.Space();
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Comparison", custom: false), "Frontface Comparison Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Pass", custom: false), "Frontface Stencil Pass Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Fail", custom: false), "Frontface Stencil Fail Op");
-                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_ZFail", custom: false), "Frontface Z Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Comparison", can_be_null: false), "Frontface Comparison Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Pass", can_be_null: false), "Frontface Stencil Pass Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_Fail", can_be_null: false), "Frontface Stencil Fail Op");
+                    ctx.editor.ShaderProperty(ctx.find_prop("_Stencil_Front_ZFail", can_be_null: false), "Frontface Z Fail Op");
                 }
             }, null, null, null, null, null, "_Stencil", "stencil");
             EditorGUILayout.Space();
@@ -287,7 +284,7 @@ namespace Ralsatix {
             // only when this toggle changes.
             EditorGUI.BeginChangeCheck();
             toggle_property(
-                "Touch Reactivity Compatibility", ctx.find_prop("_TouchReactivity_Compatibility_Enabled", custom: false), ctx, Docs.TOUCH_REACTIVITY_COMPATIBILITY
+                "Touch Reactivity Compatibility", ctx.find_prop("_TouchReactivity_Compatibility_Enabled", can_be_null: false), ctx, Docs.TOUCH_REACTIVITY_COMPATIBILITY
             );
             if (EditorGUI.EndChangeCheck()) {
                 // This toggle affects the derived pipeline state, so that state is recomputed
@@ -296,7 +293,7 @@ namespace Ralsatix {
             }
             EditorGUILayout.Space();
             toggle_property(
-                "Disable Interpolator Optimization", ctx.find_prop("_DisableInterpolatorOptimization", custom: false), ctx, Docs.DISABLE_INTERPOLATOR_OPTIMIZATION
+                "Disable Interpolator Optimization", ctx.find_prop("_DisableInterpolatorOptimization", can_be_null: false), ctx, Docs.DISABLE_INTERPOLATOR_OPTIMIZATION
             );
             EditorGUILayout.Space();
             foldout("Shader Internals Debug", Foldout_Style.normal, Docs.none, ctx, delegate {
@@ -305,21 +302,21 @@ namespace Ralsatix {
                 // is open. The screenspace and focus variants are passed in as flags because
                 // they change which interpolators are needed.
                 var results = Baker.figure_out_used_interpolators(
-                    ctx.prop_lut, ctx.props, out bool uses_lighting_interpolators,
+                    ctx.prop_lut, ctx.props, out bool did_error,
                     ctx.variant == Shader_Variant.screenspace, ctx.variant == Shader_Variant.focus
                 );
                 // The UV indices 0 to 7 line up with UV_Source uv0 to uv7.
-                cy("Uses UV0", results.uses_uv[0]);
-                cy("Uses UV1", results.uses_uv[1]);
-                cy("Uses UV2", results.uses_uv[2]);
-                cy("Uses UV3", results.uses_uv[3]);
-                cy("Uses UV4", results.uses_uv[4]);
-                cy("Uses UV5", results.uses_uv[5]);
-                cy("Uses UV6", results.uses_uv[6]);
-                cy("Uses UV7", results.uses_uv[7]);
-                cy("Uses world pos", results.uses_world_pos);
-                cy("Uses world normal", results.uses_world_normal);
-                cy("Uses lighting interpolators", results.uses_lighting_interpolators);
+                yes_no_label("Uses UV0", results.uses_uv[0]);
+                yes_no_label("Uses UV1", results.uses_uv[1]);
+                yes_no_label("Uses UV2", results.uses_uv[2]);
+                yes_no_label("Uses UV3", results.uses_uv[3]);
+                yes_no_label("Uses UV4", results.uses_uv[4]);
+                yes_no_label("Uses UV5", results.uses_uv[5]);
+                yes_no_label("Uses UV6", results.uses_uv[6]);
+                yes_no_label("Uses UV7", results.uses_uv[7]);
+                yes_no_label("Uses world pos", results.uses_world_pos);
+                yes_no_label("Uses world normal", results.uses_world_normal);
+                yes_no_label("Uses lighting interpolators", results.uses_lighting_interpolators);
                 end_group();
             }, null, null, null, null, null, null, null);
             EditorGUILayout.Space();
@@ -339,44 +336,44 @@ namespace Ralsatix {
             void surface_props(string prefix) {
                 begin_group();
                 EditorGUILayout.LabelField("Surface Properties", bold_label);
-                range_property("Metallic", ctx.find_prop(prefix + "_Metallic", custom: false), ctx, Docs.METALLIC);
-                range_property("Roughness", ctx.find_prop(prefix + "_Roughness", custom: false), ctx, Docs.ROUGHNESS);
+                range_property("Metallic", ctx.find_prop(prefix + "_Metallic", can_be_null: false), ctx, Docs.METALLIC);
+                range_property("Roughness", ctx.find_prop(prefix + "_Roughness", can_be_null: false), ctx, Docs.ROUGHNESS);
                 EditorGUILayout.Space();
-                range_property("Reflectance", ctx.find_prop(prefix + "_Reflectance", custom: false), ctx, Docs.REFLECTANCE);
+                range_property("Reflectance", ctx.find_prop(prefix + "_Reflectance", can_be_null: false), ctx, Docs.REFLECTANCE);
                 EditorGUILayout.Space();
-                toggle_property("GSAA", ctx.find_prop(prefix + "_GSAA_Enabled", custom: false), ctx, Docs.GSAA);
+                toggle_property("GSAA", ctx.find_prop(prefix + "_GSAA_Enabled", can_be_null: false), ctx, Docs.GSAA);
                 EditorGUILayout.Space();
-                float_property("Emissive", ctx.find_prop(prefix + "_Emissive_Amount", custom: false), ctx, Docs.EMISSIVE);
+                float_property("Emissive", ctx.find_prop(prefix + "_Emissive_Amount", can_be_null: false), ctx, Docs.EMISSIVE);
                 end_group();
                 begin_group();
                 EditorGUILayout.LabelField("Lighting Contribution", bold_label);
-                float_property("Diffuse Amount", ctx.find_prop(prefix + "_Diffuse_Amount", custom: false), ctx, Docs.DIFFUSE_AMOUNT);
-                float_property("Specular Amount", ctx.find_prop(prefix + "_Specular_Amount", custom: false), ctx, Docs.SPECULAR_AMOUNT);
-                float_property("Indirect Diffuse Amount", ctx.find_prop(prefix + "_Indirect_Diffuse_Amount", custom: false), ctx, Docs.INDIRECT_DIFFUSE_AMOUNT);
-                float_property("Indirect Specular Amount", ctx.find_prop(prefix + "_Indirect_Specular_Amount", custom: false), ctx, Docs.INDIRECT_SPECULAR_AMOUNT);
+                float_property("Diffuse Amount", ctx.find_prop(prefix + "_Diffuse_Amount", can_be_null: false), ctx, Docs.DIFFUSE_AMOUNT);
+                float_property("Specular Amount", ctx.find_prop(prefix + "_Specular_Amount", can_be_null: false), ctx, Docs.SPECULAR_AMOUNT);
+                float_property("Indirect Diffuse Amount", ctx.find_prop(prefix + "_Indirect_Diffuse_Amount", can_be_null: false), ctx, Docs.INDIRECT_DIFFUSE_AMOUNT);
+                float_property("Indirect Specular Amount", ctx.find_prop(prefix + "_Indirect_Specular_Amount", can_be_null: false), ctx, Docs.INDIRECT_SPECULAR_AMOUNT);
                 end_group();
                 foldout("Maps", Foldout_Style.normal, Docs.LIGHTING_MAPS, ctx, delegate {
-                    var normal_tex = ctx.find_prop(prefix + "_Map_Normal_1_Texture", custom: false);
+                    var normal_tex = ctx.find_prop(prefix + "_Map_Normal_1_Texture", can_be_null: false);
                     texture_property("Normal Map", normal_tex, ctx, Docs.NORMAL_MAP, () => {
                         // The UV source and sampler properties are looked up by the texture
                         // property's own name, so they must be named after it.
-                        uv_source_selection(ctx.find_prop(normal_tex.name + "_UVSource", custom: false), ctx);
+                        uv_source_selection(ctx.find_prop(normal_tex.name + "_UVSource", can_be_null: false), ctx);
                         texture_sampler_props(normal_tex.name, ctx);
-                        range_property("Intensity", ctx.find_prop(prefix + "_Map_Normal_1_Intensity", custom: false), ctx, Docs.NORMAL_INTENSITY);
+                        range_property("Intensity", ctx.find_prop(prefix + "_Map_Normal_1_Intensity", can_be_null: false), ctx, Docs.NORMAL_INTENSITY);
                     });
 
                     {
-                        var tex_prop = ctx.find_prop(prefix + "_Map_Metallic_1_Texture", custom: false);
+                        var tex_prop = ctx.find_prop(prefix + "_Map_Metallic_1_Texture", can_be_null: false);
                         texture_property("Metallic Map", tex_prop, ctx, Docs.METALLIC_MAP, () => {
-                            uv_source_selection(ctx.find_prop(tex_prop.name + "_UVSource", custom: false), ctx);
+                            uv_source_selection(ctx.find_prop(tex_prop.name + "_UVSource", can_be_null: false), ctx);
                             texture_sampler_props(tex_prop.name, ctx);
                         });
                     }
 
                     {
-                        var tex_prop = ctx.find_prop(prefix + "_Map_Roughness_1_Texture", custom: false);
+                        var tex_prop = ctx.find_prop(prefix + "_Map_Roughness_1_Texture", can_be_null: false);
                         texture_property("Roughness Map", tex_prop, ctx, Docs.ROUGHNESS_MAP, () => {
-                            uv_source_selection(ctx.find_prop(tex_prop.name + "_UVSource", custom: false), ctx);
+                            uv_source_selection(ctx.find_prop(tex_prop.name + "_UVSource", can_be_null: false), ctx);
                             texture_sampler_props(tex_prop.name, ctx);
                         });
                     }
@@ -384,19 +381,19 @@ namespace Ralsatix {
                     EditorGUILayout.Space();
                 }, null, null, null, null, null, prefix + "_Map", "lighting maps");
                 foldout("Clearcoat", Foldout_Style.normal, Docs.CLEARCOAT, ctx, delegate {
-                    range_property("Roughness", ctx.find_prop(prefix + "_ClearCoat_Roughness", custom: false), ctx, Docs.CLEARCOAT_ROUGHNESS);
-                    range_property("Amount", ctx.find_prop(prefix + "_ClearCoat_Amount", custom: false), ctx, Docs.CLEARCOAT_AMOUNT);
+                    range_property("Roughness", ctx.find_prop(prefix + "_ClearCoat_Roughness", can_be_null: false), ctx, Docs.CLEARCOAT_ROUGHNESS);
+                    range_property("Amount", ctx.find_prop(prefix + "_ClearCoat_Amount", can_be_null: false), ctx, Docs.CLEARCOAT_AMOUNT);
                     EditorGUILayout.Space();
-                }, null, null, null, null, ctx.find_prop(prefix + "_ClearCoat_Enabled", custom: false), prefix + "_ClearCoat", "lighting clearcoat");
+                }, null, null, null, null, ctx.find_prop(prefix + "_ClearCoat_Enabled", can_be_null: false), prefix + "_ClearCoat", "lighting clearcoat");
                 foldout("Override Specular Roughness", Foldout_Style.normal, Docs.OVERRIDE_SPECULAR_ROUGHNESS, ctx, delegate {
-                    range_property("Specular Roughness", ctx.find_prop(prefix + "_Specular_OverrideRoughness_Value", custom: false), ctx, Docs.OVERRIDE_SPECULAR_ROUGHNESS_VALUE);
+                    range_property("Specular Roughness", ctx.find_prop(prefix + "_Specular_OverrideRoughness_Value", can_be_null: false), ctx, Docs.OVERRIDE_SPECULAR_ROUGHNESS_VALUE);
                     EditorGUILayout.Space();
-                }, null, null, null, null, ctx.find_prop(prefix + "_Specular_OverrideRoughness_Enabled", custom: false), prefix + "_Specular_OverrideRoughness", "lighting specular override roughness");
+                }, null, null, null, null, ctx.find_prop(prefix + "_Specular_OverrideRoughness_Enabled", can_be_null: false), prefix + "_Specular_OverrideRoughness", "lighting specular override roughness");
                 foldout("Override Directional Light", Foldout_Style.normal, Docs.OVERRIDE_DIR_LIGHT, ctx, delegate {
-                    toggle_property("Use as Fallback", ctx.find_prop(prefix + "_OverrideDirectionalLight_UseAsFallback", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_FALLBACK);
-                    color_property("Color", ctx.find_prop(prefix + "_OverrideDirectionalLight_Color", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_COLOR);
-                    vector3_property("Direction", ctx.find_prop(prefix + "_OverrideDirectionalLight_Direction", custom: false), ctx, Docs.OVERRIDE_DIR_LIGHT_DIR);
-                }, null, null, null, null, ctx.find_prop(prefix + "_OverrideDirectionalLight_Enabled", custom: false), prefix + "_OverrideDirectionalLight", "override directional light");
+                    toggle_property("Use as Fallback", ctx.find_prop(prefix + "_OverrideDirectionalLight_UseAsFallback", can_be_null: false), ctx, Docs.OVERRIDE_DIR_LIGHT_FALLBACK);
+                    color_property("Color", ctx.find_prop(prefix + "_OverrideDirectionalLight_Color", can_be_null: false), ctx, Docs.OVERRIDE_DIR_LIGHT_COLOR);
+                    vector3_property("Direction", ctx.find_prop(prefix + "_OverrideDirectionalLight_Direction", can_be_null: false), ctx, Docs.OVERRIDE_DIR_LIGHT_DIR);
+                }, null, null, null, null, ctx.find_prop(prefix + "_OverrideDirectionalLight_Enabled", can_be_null: false), prefix + "_OverrideDirectionalLight", "override directional light");
                 EditorGUILayout.Space();
                 EditorGUILayout.Space();
             }

@@ -240,7 +240,7 @@ namespace Ralsatix {
         /// <summary>
         /// One read-only line: the label and Yes or No.
         /// </summary>
-        public static void cy(string label, bool value) {
+        public static void yes_no_label(string label, bool value) {
             EditorGUILayout.LabelField(label, value ? "Yes" : "No");
         }
     }

@@ -155,7 +155,7 @@ namespace Ralsatix {
                     ctx.find_prop(prefix + "_Pulsing_Enabled", false), prefix + "_Pulsing", "log pulsing");
                 foldout("Color Shift", Foldout_Style.normal, Docs.SPIRAL_COLOR_SHIFT, ctx, delegate {
                     begin_group();
-                    float_property("Shift Hue by Integrated log(distance)", ctx.find_prop(prefix + "_HSV_Hue_LogDistance_Shift"        , false), ctx, Docs.LOG_SHIFT_HUE_BY_INTERGATED_LOG_DISTANCE);
+                    float_property("Shift Hue by Integrated log(distance)", ctx.find_prop(prefix + "_HSV_Hue_LogDistance_Shift"        , false), ctx, Docs.LOG_SHIFT_HUE_BY_INTEGRATED_LOG_DISTANCE);
                     float_property("Shift Hue by Constant log(Distance)"  , ctx.find_prop(prefix + "_HSV_Hue_ConstantLogDistance_Shift" , false), ctx, Docs.LOG_SHIFT_HUE_BY_CONSTANT_LOG_DISTANCE);
                     float_property("Shift Hue by Constant Distance"       , ctx.find_prop(prefix + "_HSV_Hue_ConstantDistance_Shift"    , false), ctx, Docs.LOG_SHIFT_HUE_BY_CONSTANT_DISTANCE);
                     float_property("Hue Shift Speed"                      , ctx.find_prop(prefix + "_HSV_Hue_Time_Shift"                , false), ctx, Docs.COLOR_ADJUSTMENT_HUE_SPEED);
@@ -195,7 +195,7 @@ namespace Ralsatix {
                 begin_group();
                 // popup_property returns the chosen value, which picks the extra fields drawn
                 // below. Any other value, including none, draws nothing more.
-                var new_shape    = (Metric_Shape)popup_property("Shape", ctx.find_prop(prefix + "_Shape" , false), METRIC_SHAPE_VALUES, METRIC_SHAPE_NAMES, 0, ctx, Docs.METRIC_SHAPES);
+                var new_shape    = (Metric_Shape)popup_property("Shape", ctx.find_prop(prefix + "_Shape" , false), METRIC_SHAPE_VALUES, METRIC_SHAPE_NAMES, Data_Kind.none, ctx, Docs.METRIC_SHAPES);
                 if (new_shape != Metric_Shape.none) {
                     switch (new_shape) {
                         case Metric_Shape.rounded_square:
@@ -220,7 +220,7 @@ namespace Ralsatix {
             vector2_property("Offset"       , ctx.find_prop(prefix + "_HSV_Hue_Texture_Shift_Offset" , false), ctx, Docs.TEXTURE_OFFSET);
             vector2_property("Scroll"       , ctx.find_prop(prefix + "_HSV_Hue_Texture_Shift_Scroll" , false), ctx, Docs.TEXTURE_SCROLL);
             float_property  ("Rotation"     , ctx.find_prop(prefix + "_HSV_Hue_Texture_Shift_Rotation"   , false), ctx, Docs.TEXTURE_ROTATION);
-            popup_property("UV Type", ctx.find_prop(prefix + "_HSV_Hue_Texture_Shift_UVType" , false), UI.SIMPLE_AUGMENT_UV_SOURCE_VALUES, UI.SIMPLE_AUGMENT_UV_SOURCE_NAMES, 0, ctx, Docs.AUGMENT_UV_TYPE);
+            popup_property("UV Type", ctx.find_prop(prefix + "_HSV_Hue_Texture_Shift_UVType" , false), UI.SIMPLE_AUGMENT_UV_SOURCE_VALUES, UI.SIMPLE_AUGMENT_UV_SOURCE_NAMES, Data_Kind.none, ctx, Docs.AUGMENT_UV_TYPE);
             EditorGUILayout.Space();
             float_property  ("Strength"     , ctx.find_prop(prefix + "_HSV_Hue_Texture_Shift_Strength"   , false), ctx, Docs.HUE_SHIFT_TEXTURE_STRENGTH);
             end_group();
@@ -313,7 +313,7 @@ namespace Ralsatix {
                 toggle_property("Mirror"       , ctx.find_prop(prefix + "_Shape_Mirrored"         , false), ctx, Docs.SHAPE_MIRRORED);
                 end_group();
                 begin_group();
-                var new_shape    = (UI.SDF_Shape)popup_property("Shape", ctx.find_prop(prefix + "_Shape" , false), UI.SDF_SHAPE_VALUES, UI.SDF_SHAPE_NAMES, 0, ctx, Docs.SDF_SHAPES);
+                var new_shape    = (UI.SDF_Shape)popup_property("Shape", ctx.find_prop(prefix + "_Shape" , false), UI.SDF_SHAPE_VALUES, UI.SDF_SHAPE_NAMES, Data_Kind.none, ctx, Docs.SDF_SHAPES);
                 if (new_shape != UI.SDF_Shape.none) {
                     switch (new_shape) {
                         case UI.SDF_Shape.segment:
@@ -350,7 +350,7 @@ namespace Ralsatix {
         /// </summary>
         public static void write_to_modulator_and_dont_blend_properties(string prefix, Editor_Context ctx) {
             begin_group();
-            popup_property("Write to Modulator", ctx.find_prop(prefix + "_Advanced_WriteToModulator" , false), UI.WRITE_TO_MODULATOR_VALUES, UI.WRITE_TO_MODULATOR_NAMES, 0, ctx, Docs.WRITE_TO_MODULATOR);
+            popup_property("Write to Modulator", ctx.find_prop(prefix + "_Advanced_WriteToModulator" , false), UI.WRITE_TO_MODULATOR_VALUES, UI.WRITE_TO_MODULATOR_NAMES, Data_Kind.none, ctx, Docs.WRITE_TO_MODULATOR);
             toggle_property("Hide"             , ctx.find_prop(prefix + "_Advanced_DontBlend", false), ctx, Docs.HIDE_SPIRAL);
             end_group();
         }
@@ -404,7 +404,7 @@ namespace Ralsatix {
                     vector2_property("Offset"     , ctx.find_prop(prefix + "_Distortion_Offset"   , false), ctx, Docs.TEXTURE_OFFSET);
                     vector2_property("Scroll"     , ctx.find_prop(prefix + "_Distortion_Scroll"   , false), ctx, Docs.TEXTURE_SCROLL);
                     float_property  ("Rotation"   , ctx.find_prop(prefix + "_Distortion_Rotation" , false), ctx, Docs.TEXTURE_ROTATION);
-                    popup_property("UV Type", ctx.find_prop(prefix + "_Distortion_UVType" , false), UI.SIMPLE_AUGMENT_UV_SOURCE_VALUES, UI.SIMPLE_AUGMENT_UV_SOURCE_NAMES, 0, ctx, Docs.AUGMENT_UV_TYPE);
+                    popup_property("UV Type", ctx.find_prop(prefix + "_Distortion_UVType" , false), UI.SIMPLE_AUGMENT_UV_SOURCE_VALUES, UI.SIMPLE_AUGMENT_UV_SOURCE_NAMES, Data_Kind.none, ctx, Docs.AUGMENT_UV_TYPE);
                     EditorGUILayout.Space();
                     float_property  ("Strength"   , ctx.find_prop(prefix + "_Distortion_Intensity", false), ctx, Docs.DISTORTION_TEXTURE_STRENGTH);
                     end_group();
@@ -438,7 +438,7 @@ namespace Ralsatix {
                 var texture = prop.textureValue;
                 // The window keeps the material property itself, not just its value, so it can
                 // write the resulting texture back to this slot.
-                window.prop_test = prop;
+                window.target_prop = prop;
                 window.starting_texture = texture;
                 // The gradient editor saves next to the first selected material. With several
                 // materials selected, the others' folders are ignored. A material with no asset
@@ -448,8 +448,7 @@ namespace Ralsatix {
                 // A slot with no texture opens the editor without loading anything. Only an
                 // existing texture's asset path is handed to try_load_gradient.
                 if (texture != null) {
-                    var path = AssetDatabase.GetAssetPath(texture);
-                    window.try_load_gradient(path);
+                    window.try_load_gradient(AssetDatabase.GetAssetPath(texture));
                 }
             }
             // Reset unconditionally so later controls in the panel are not left disabled when

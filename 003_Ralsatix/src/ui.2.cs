@@ -172,19 +172,19 @@ namespace Ralsatix {
                 }
             } else {
                 if (ctx.is_baked) {
-                    // Unlocking needs the baked shader that can_unlock_shader returns. When that
+                    // Unlocking needs the original shader that can_unlock_shader returns. When that
                     // fails, such as for SPS patched materials, only an info box is shown.
-                    if (Baker.can_unlock_shader(ctx.single_material, out var baked_shader)) {
+                    if (Baker.can_unlock_shader(ctx.single_material, out var original_shader)) {
                         EditorGUILayout.HelpBox("The material must be unlocked to be edited.\n\nPlease don't switch the shader type on locked shaders. Unlock first!", MessageType.Warning);
                         if (indented_button(get_line_rect(18), "Unlock", Docs.LOCKING)) {
                             // Every material asset in the project is loaded to count how many
                             // share this locked shader. The count goes to try_unlock_shader, and
                             // this scan runs only when the button is pressed, since it is slow on
                             // large projects.
-                            var materials = AssetDatabase.FindAssets("t:Material");
+                            var material_guids = AssetDatabase.FindAssets("t:Material");
                             int num_materials_using_shader = 0;
-                            foreach (var material_path in materials) {
-                                var asset_path = AssetDatabase.GUIDToAssetPath(material_path);
+                            foreach (var material_guid in material_guids) {
+                                var asset_path = AssetDatabase.GUIDToAssetPath(material_guid);
                                 var asset = (Material)AssetDatabase.LoadAssetAtPath(asset_path, typeof(Material));
                                 // Shaders are compared by reference, so only materials using this
                                 // exact locked shader instance are counted.
@@ -193,7 +193,7 @@ namespace Ralsatix {
                                 }
                             }
 
-                            Baker.try_unlock_shader(ctx.single_material, baked_shader, num_materials_using_shader);
+                            Baker.try_unlock_shader(ctx.single_material, original_shader, num_materials_using_shader);
 
                             ctx.is_baked = false;
                             ctx.can_edit = true;
@@ -256,11 +256,11 @@ namespace Ralsatix {
                     }
                 }
 
-                var qeue = ctx.single_material.renderQueue;
+                var queue = ctx.single_material.renderQueue;
                 // The bounds are inclusive: a queue equal to the min or the max passes. The fix
                 // resets the queue to the default, not to the nearest bound.
-                if (pipeline_state.render_queue_min > qeue || qeue > pipeline_state.render_queue_max) {
-                    if (handle_warning($"The current rendering settings recommend having the render qeue be between {pipeline_state.render_queue_min} and {pipeline_state.render_queue_max}, but it's set to {qeue}.\nSome things may look wrong")) {
+                if (pipeline_state.render_queue_min > queue || queue > pipeline_state.render_queue_max) {
+                    if (handle_warning($"The current rendering settings recommend having the render qeue be between {pipeline_state.render_queue_min} and {pipeline_state.render_queue_max}, but it's set to {queue}.\nSome things may look wrong")) {
                         ctx.single_material.renderQueue = pipeline_state.render_queue_default;
                     }
                 }
@@ -272,16 +272,15 @@ namespace Ralsatix {
             {
                 var r = docs_button_rect(get_line_rect(18), Docs.VARIANT);
 
-                // The popup edits a copy of the current variant. prev then holds the chosen
-                // variant, not the old one.
-                var prev = (int)ctx.variant;
-                if (popup_base(r, "Variant", ref prev, SHADER_VARIANT_VALUES, SHADER_VARIANT_NAMES)) {
+                // The popup edits a copy of the current variant.
+                var chosen_variant = (int)ctx.variant;
+                if (popup_base(r, "Variant", ref chosen_variant, SHADER_VARIANT_VALUES, SHADER_VARIANT_NAMES)) {
                     // target_shader stays null when the chosen add-on is not imported. The shader
                     // is then left unchanged and only the dialog shows.
                     string target_shader = null;
-                    if (prev == (int)Shader_Variant.hypno) {
+                    if (chosen_variant == (int)Shader_Variant.hypno) {
                         target_shader = ".ObdaRel/Hypno Shader 3";
-                    } else if (prev == (int)Shader_Variant.focus) {
+                    } else if (chosen_variant == (int)Shader_Variant.focus) {
                         if (Focus_DLC.has_dlc()) {
                             target_shader = ".ObdaRel/Hypno Focus Shader 3";
                         } else {
@@ -289,7 +288,7 @@ namespace Ralsatix {
                                 EditorUtility.OpenWithDefaultApp("https://focus.spiral-dlc.example");
                             }
                         }
-                    } else if (prev == (int)Shader_Variant.screenspace) {
+                    } else if (chosen_variant == (int)Shader_Variant.screenspace) {
                         if (Screenspace_DLC.has_dlc()) {
                             target_shader = ".ObdaRel/Hypno Screenspace Shader 3";
                         } else {
@@ -313,7 +312,7 @@ namespace Ralsatix {
                             // The screenspace effect flags are written through fresh properties
                             // taken from all targets after the switch. The context's property
                             // array still belongs to the old shader.
-                            if (prev == (int)Shader_Variant.screenspace) {
+                            if (chosen_variant == (int)Shader_Variant.screenspace) {
                                 // show the cool stuff right away
                                 var props = MaterialEditor.GetMaterialProperties(ctx.editor.targets);
                                 find_prop("_Screenspace_HideHypno_ANIMATED", props, false).floatValue = 1;
