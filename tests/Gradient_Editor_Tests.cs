@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 
 namespace Tests {
-    /// <summary>The gradient editor (issue 7), opened by Edit Gradient beside a simple spiral's texture, behind the licence check.</summary>
+    /// <summary>The gradient editor, opened by Edit Gradient beside a simple spiral's texture, behind the licence check.</summary>
     public class Gradient_Editor_Tests {
         const string PROP = "_Simple_1_Texture";
         static readonly Color G = new Color(0, 1, 0), B = new Color(0, 0, 1);

@@ -10,7 +10,7 @@ using static Tests.Inspector_Tests;
 
 namespace Tests {
     /// <summary>
-    /// The editor update hooks of VF_Editor_UI.cs, bundled-preset protection and the context cache (issue 9).
+    /// The editor update hooks of VF_Editor_UI.cs, bundled-preset protection and the context cache.
     /// </summary>
     public class Hooks_Tests {
         static readonly FieldInfo edit_presets_anyway = typeof(UI).GetField("edit_presets_anyway", BindingFlags.NonPublic | BindingFlags.Static);

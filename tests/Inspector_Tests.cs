@@ -10,7 +10,7 @@ using Ctx = Ralsatix.Editor_Context;
 
 namespace Tests {
     /// <summary>
-    /// The material inspector behind its licence check (issue 5): contexts from get_context over a
+    /// The material inspector behind its licence check: contexts from get_context over a
     /// MaterialEditor as the host builds one, the sections and helpers drawn through Gui_Engine.
     /// </summary>
     public class Inspector_Tests {

@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 
 namespace Tests {
-    /// <summary>Quick Setup (issue 6), behind the inspector's licence check: the section drawn with a context from get_context.</summary>
+    /// <summary>Quick Setup, behind the inspector's licence check: the section drawn with a context from get_context.</summary>
     public class Quick_Setup_Tests {
         /// <summary>A base material (in a fresh project unless `same_project`) and its Quick Setup section drawn.</summary>
         static (Material, Ralsatix.Editor_Context, string) quick_setup(string mat = "Assets/A.mat", bool same_project = false) {
