@@ -13,9 +13,9 @@ using UnityEngine;
 static class Program {
     // repository folder, package name under Packages/, assembly name
     static readonly (string folder, string package, string assembly)[] PACKAGES = {
-        ("003_Ralsatix", "gay.shader.hypno", "ObdaRel_Hypno_3_Editor"),
-        ("002_BelreNo", "gay.shader.hypno.focus", "BelreNo"),
-        ("001_Microsoft", "gay.shader.hypno.screenspace", "RenmeTec"),
+        ("Ralsatix", "gay.shader.hypno", "ObdaRel_Hypno_3_Editor"),
+        ("BelreNo", "gay.shader.hypno.focus", "BelreNo"),
+        ("RenmeTec", "gay.shader.hypno.screenspace", "RenmeTec"),
     };
     static bool inspector_shown;
 

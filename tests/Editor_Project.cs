@@ -34,9 +34,9 @@ namespace Tests {
                 path = Path.Combine(root, "project");
                 prefs = Path.Combine(root, "prefs");
                 string repo_path = repo();
-                copy(Path.Combine(repo_path, "003_Ralsatix"), Path.Combine(path, "Packages", "gay.shader.hypno"));
-                copy(Path.Combine(repo_path, "002_BelreNo"), Path.Combine(path, "Packages", "gay.shader.hypno.focus"));
-                copy(Path.Combine(repo_path, "001_Microsoft"), Path.Combine(path, "Packages", "gay.shader.hypno.screenspace"));
+                copy(Path.Combine(repo_path, "Ralsatix"), Path.Combine(path, "Packages", "gay.shader.hypno"));
+                copy(Path.Combine(repo_path, "BelreNo"), Path.Combine(path, "Packages", "gay.shader.hypno.focus"));
+                copy(Path.Combine(repo_path, "RenmeTec"), Path.Combine(path, "Packages", "gay.shader.hypno.screenspace"));
                 copy(Path.Combine(repo_path, "example", "sample_project", "Assets"), Path.Combine(path, "Assets"));
             }
             output = new StringWriter();

@@ -41,7 +41,7 @@ namespace Tests {
         [Fact]
         public void every_manual_topic_draws_its_title_text_and_images() {
             var w = manual();
-            string source = File.ReadAllText(Path.Combine(Editor_Project.repo(), "003_Ralsatix", "src", "Manual_Window.cs"));
+            string source = File.ReadAllText(Path.Combine(Editor_Project.repo(), "Ralsatix", "src", "Manual_Window.cs"));
             var topics = typeof(Manual_Window).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
                 .Where(m => m.ReturnType == typeof(void) && m.GetParameters().Length == 0 && m.Name is not ("OnGUI" or "space" or "indent" or "unindent"));
             var failed = new List<string>();
