@@ -137,10 +137,10 @@ namespace Ralsatix
             }
 
             {
-                // Only slot values 7 and 8 need world data: 7 needs world position, and 8 needs
-                // world position and normal.
-                bool need_world_pos_for_mod1 = false;
-                bool need_world_pos_for_mod2 = false;
+                // Only the distance and rim modulator slots need world data: distance needs world
+                // position, and rim needs world position and normal.
+                bool uses_distance_modulator = false;
+                bool uses_rim_modulator = false;
 
                 foreach (MaterialProperty prop in props)
                 {
@@ -148,28 +148,28 @@ namespace Ralsatix
                     {
                         // Once both flags are set, later _Mod_Slot properties cannot change the
                         // result, so their values are not read.
-                        if (!need_world_pos_for_mod1 || !need_world_pos_for_mod2)
+                        if (!uses_distance_modulator || !uses_rim_modulator)
                         {
                             int val = (int)prop.floatValue;
-                            if (val == 7)
+                            if (val == (int)UI.Modulator_Slot.distance_1)
                             {
-                                need_world_pos_for_mod1 = true;
+                                uses_distance_modulator = true;
                             }
 
-                            if (val == 8)
+                            if (val == (int)UI.Modulator_Slot.rim_1)
                             {
-                                need_world_pos_for_mod2 = true;
+                                uses_rim_modulator = true;
                             }
                         }
                     }
                 }
 
-                if (need_world_pos_for_mod1)
+                if (uses_distance_modulator)
                 {
                     res.uses_world_pos = true;
                 }
 
-                if (need_world_pos_for_mod2)
+                if (uses_rim_modulator)
                 {
                     res.uses_world_pos = true;
                     res.uses_world_normal = true;
